@@ -1211,6 +1211,11 @@ namespace CompressData.MyClass
 
         private static void UpdateHoze(string value, string radif, string table,string field)
         {
+            CompressData.MyClass.DataAccess dac = new DataAccess();
+            dac.Createcommand("UPDATE " + table + " SET " + field + " = @value WHERE Radif = @radif");
+            dac.AddParametr("@value", value);
+            dac.AddParametr("@radif", radif);
+            dac.CmdExeNonQuery();
         }
 
         public static DataTable Ostan()
@@ -1629,7 +1634,7 @@ namespace CompressData.MyClass
             if (TableName == "kharid_detail")
                 dac.Createcommand("SELECT Count(HCForoushandeType1Code) AS Tedad FROM Kharid_Detail GROUP BY HCForoushandeType1Code, ForoushandeNationalCode, ForoushandeEconomicNO HAVING (HCForoushandeType1Code=2) AND (ForoushandeNationalCode='') AND (ForoushandeEconomicNO='')");
             if (TableName == "Foroush_Detail")
-                dac.Createcommand("SELECT Count(HCKharidarType1Code) AS Tedad FROM Foroush_Detail GROUP BY HCKharidarType1Code, KharidarEconomicNO, KharidarNationalCode HAVING (HCKharidarType1Code=4) AND (KharidarEconomicNO='') AND (KharidarNationalCode='')");
+                dac.Createcommand("SELECT Count(HCKharidarType1Code) AS Tedad FROM Foroush_Detail GROUP BY HCKharidarType1Code, KharidarEconomicNO, KharidarNationalCode HAVING (HCKharidarType1Code=3) AND (KharidarEconomicNO='') AND (KharidarNationalCode='')");
 
             return dac.CmdExeScalar();
         }
