@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using CompressData.MyClass;
+using OfficeOpenXml;
 using Xunit;
 
 namespace CompressData.Tests
@@ -64,7 +67,7 @@ namespace CompressData.Tests
         [InlineData(typeof(FrmForoushSurvey), "Foroush", "KharidarHozeh", "Price", "فروش")]
         [InlineData(typeof(FrmKharidSurvey), "Kharid", "ForoushandeHozeh", "Price", "خرید")]
         [InlineData(typeof(FrmGharardadSurvey), "Gharardad", "TarafGaradadHozeh", "PaymentImpurePrice", "قرارداد")]
-        public void CheckOfUnsentRowsFillsHozehAndTotalsStopsAtThePeriodAndAsksBeforeCancel(Type formType, string section, string hozeh, string amount, string word)
+        public void CheckOfUnsentRowsFillsHozehAndTotalsStopsAtThePeriodExportsErrorsAndAsksBeforeCancel(Type formType, string section, string hozeh, string amount, string word)
         {
             StorePeriod(section, 2, 1395);
             string insert = "INSERT INTO " + section + "_Detail(Radif,StateCode,CityCode," + amount + ",MaliatArzeshAfzoodeh,BargashtType,IsSent) values(@a,@b,@c,@d,@e,@f,@g)";
@@ -87,6 +90,26 @@ namespace CompressData.Tests
                 Assert.Equal(90m, Security._MAA);
                 Assert.Equal(300m, Security._MB);
                 Assert.Equal(27m, Security._AAB);
+
+                Assert.Equal(new[] { "بررسی اطلاعات متوقف شد" }, Dialogs.Answer(() => Dialogs.Click(form, "CancelBarresi")));
+                Assert.True(FullMethod.Cancel);
+
+                object error = section == "Foroush" ? new ForoushDetailError { Radif = 7, KharidarName = "علی", KharidarAddress = "آدرس", Price = "10", DecError = "خطا," }
+                    : section == "Kharid" ? new KharidDetailError { Radif = 7, ForoushandeName = "علی", ForoushandeAddress = "آدرس", Price = "10", DecError = "خطا," }
+                    : (object)new GharardadDetailError { Radif = 7, TarafGaradadAddress = "آدرس", GharardadSubject = "علی", TotalPrice = "10", DecError = "خطا," };
+                Array errors = Array.CreateInstance(error.GetType(), 1);
+                errors.SetValue(error, 0);
+                ((DataGridView)form.Controls.Find("dgv", true)[0]).DataSource = errors;
+                string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                ((FolderBrowserDialog)formType.GetField("SaveFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedPath = folder;
+                Assert.Equal(new[] { "", "فهرست اشکالات ذخیره شد" }, Dialogs.Answer(() => Dialogs.Click(form, "btnExl")));
+                using (ExcelPackage package = new ExcelPackage(new FileInfo(Path.Combine(folder, "اشکال _ " + word + "_1395_2.xlsx"))))
+                {
+                    ExcelWorksheet sheet = package.Workbook.Worksheets[1];
+                    Assert.Equal(new object[] { "7", "علی", "خطا," }, new[] { sheet.Cells[2, 1].Value, sheet.Cells[2, 2].Value, sheet.Cells[2, 3].Value });
+                }
+                Directory.Delete(folder, true);
 
                 string question = "کلیه عملیات به حالت ابتدایی باز خواهند گشت ، ایا مطمئن هستید ؟";
                 Assert.Equal(new[] { question }, Dialogs.Answer(() => Dialogs.Click(form, "btnCancel"), text => DialogResult.No));

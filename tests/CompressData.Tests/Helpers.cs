@@ -57,9 +57,9 @@ namespace CompressData.Tests
     }
 
     /// <summary>
-    /// Runs a step that opens modal windows and answers each one, innermost first: a message box
-    /// gets the button that answer gives for its text (OK when answer is null), any other dialog
-    /// is closed. Returns the message texts and the names of the other dialogs, in order.
+    /// Runs a step that opens modal windows and answers each one, innermost first, with the result
+    /// that answer gives for its label (OK when answer is null): a message box's label is its
+    /// text, another dialog's is its name. Returns the labels in order.
     /// </summary>
     public static class Dialogs
     {
@@ -76,14 +76,9 @@ namespace CompressData.Tests
                 if (open == null) return;
                 handled.Add(open);
                 FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text == null)
-                {
-                    seen.Add(open.Name);
-                    open.Close();
-                    return;
-                }
-                seen.Add((string)text.GetValue(open));
-                open.DialogResult = answer == null ? DialogResult.OK : answer((string)text.GetValue(open));
+                string label = text == null ? open.Name : (string)text.GetValue(open);
+                seen.Add(label);
+                open.DialogResult = answer == null ? DialogResult.OK : answer(label);
             };
             timer.Start();
             try
