@@ -104,25 +104,14 @@ namespace System.Data.OleDb
         }
 
         /// <summary>
-        /// Gives the column schema of the result; rows are read through OleDbDataAdapter. As
-        /// under Access, a SchemaOnly read of a column that does not exist does not fail (Jet
-        /// takes the unknown name for a parameter), while executing the command does.
+        /// Gives the column schema of the result; rows are read through OleDbDataAdapter. A column
+        /// that does not exist makes it fail.
         /// </summary>
         public OleDbDataReader ExecuteReader(CommandBehavior behavior)
         {
-            try
-            {
-                using (SqliteCommand command = Sqlite())
-                using (SqliteDataReader reader = command.ExecuteReader(behavior))
-                    return new OleDbDataReader(reader.GetSchemaTable());
-            }
-            catch (SqliteException) when (behavior == CommandBehavior.SchemaOnly)
-            {
-                DataTable schema = new DataTable("SchemaTable");
-                schema.Columns.Add("ColumnName", typeof(string));
-                schema.Columns.Add("DataType", typeof(Type));
-                return new OleDbDataReader(schema);
-            }
+            using (SqliteCommand command = Sqlite())
+            using (SqliteDataReader reader = command.ExecuteReader(behavior))
+                return new OleDbDataReader(reader.GetSchemaTable());
         }
 
         internal SqliteCommand Sqlite()

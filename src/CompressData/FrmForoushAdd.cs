@@ -121,7 +121,7 @@ namespace CompressData
                 this._dataAccess.CmdExeNonQuery();
                 this._dataAccess.Createcommand("INSERT INTO Foroush(Code,HCFaslTypeCode,HCYearCode,IsSent)values(@Code,@HCFaslTypeCode,@HCYearCode,@IsSent)");
                 this._dataAccess.AddParametr("@Code", foroush.Code);
-                this._dataAccess.AddParametr("@HCMounthTypeCode", foroush.HCFaslTypeCode);
+                this._dataAccess.AddParametr("@HCFaslTypeCode", foroush.HCFaslTypeCode);
                 this._dataAccess.AddParametr("@HCYearCode", foroush.HCYearCode);
                 this._dataAccess.AddParametr("@IsSent", foroush.IsSent);
                 this._dataAccess.CmdExeNonQuery();

@@ -89,12 +89,11 @@ namespace CompressData
                         {
 
                             flag = true;
-                            // An error from the year check returns without enabling pnlCommand
-                            // again, so the command buttons stay disabled.
                             string err = FullMethod.checkSalFasl_ver95(haValue.ToString());
                             if (err != "")
                             {
                                 MessageBox.Show(err, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                pnlCommand.Enabled = true;
                                 return;
                             }
                         }
@@ -124,6 +123,7 @@ namespace CompressData
                     if (err != string.Empty)
                     {
                         MessageBox.Show(err, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        pnlCommand.Enabled = true;
                         return;
                     }
                 }
@@ -178,7 +178,7 @@ namespace CompressData
                                 if (Convert.ToBoolean(row["Sarjam"])) err += "سرجمع یا نوع خریدار نامعتبر است,";
 
 
-                            savedRow.HCKharidarType1Code = int.Parse(row["HCKharidarType1Code"].ToString());
+                            savedRow.HCKharidarType1Code = _sarjam;
                             savedRow.Sarjam = Convert.ToBoolean(row["Sarjam"]);
                             savedRow.HCKharidarTypeCode = 0;
 
@@ -298,10 +298,9 @@ namespace CompressData
                                 {
                                     // The buyer type code is passed minus one, so a stored type 1
                                     // reaches checkٍEconomicNo as 0 and type 2 as 1. A blank or
-                                    // non-numeric type code throws here and drops into the outer
-                                    // catch, which ends the whole check.
+                                    // non-numeric type code reaches it as -1 and is reported.
                                     msg = FullMethod.checkٍEconomicNo(row["KharidarEconomicNO"].ToString().Trim(),
-                                           Convert.ToInt32(row["HCKharidarTypeCode"].ToString()) - 1, row["KharidarLastNameSherkatName"].ToString());
+                                           _k__ - 1, row["KharidarLastNameSherkatName"].ToString());
                                     if (msg == String.Empty) savedRow.KharidarEconomicNO = row["KharidarEconomicNO"].ToString().Trim();
                                     else err += msg + ",";
 
@@ -350,7 +349,7 @@ namespace CompressData
                                     else err += msg + ",";
                                     if (haValue >= 1392 || fValue == 4)
                                     {
-                                        msg = FullMethod.checkٍEconomicNo(row["KharidarEconomicNO"].ToString().Trim(), Convert.ToInt32(row["HCKharidarTypeCode"].ToString()) - 1, row["KharidarLastNameSherkatName"].ToString());
+                                        msg = FullMethod.checkٍEconomicNo(row["KharidarEconomicNO"].ToString().Trim(), _k__ - 1, row["KharidarLastNameSherkatName"].ToString());
                                         if (msg == String.Empty) savedRow.KharidarEconomicNO = row["KharidarEconomicNO"].ToString().Trim();
                                         else err += msg + ",";
 

@@ -172,8 +172,7 @@ namespace CompressData
 
                 _dataAccess.Createcommand("INSERT INTO Gharardad(Code,HCFaslTypeCode,HCYearCode,IsSent)values(@Code,@HCFaslTypeCode,@HCYearCode,@IsSent)");
                 _dataAccess.AddParametr("@Code", gh.Code);
-                // This parameter name does not match @HCFaslTypeCode in the INSERT text above.
-                _dataAccess.AddParametr("@HCMounthTypeCode", gh.HCFaslTypeCode);
+                _dataAccess.AddParametr("@HCFaslTypeCode", gh.HCFaslTypeCode);
                 _dataAccess.AddParametr("@HCYearCode", gh.HCYearCode);
                 _dataAccess.AddParametr("@IsSent", gh.IsSent);
                 _dataAccess.CmdExeNonQuery();

@@ -285,6 +285,7 @@ this.PerformLayout();
 							                "خطا",
 							                MessageBoxButtons.OK,
 							                MessageBoxIcon.Hand);
+							pnlCommand.Enabled = true;
 							return;
 						}
 					}
@@ -316,6 +317,7 @@ this.PerformLayout();
 					                "خطا",
 					                MessageBoxButtons.OK,
 					                MessageBoxIcon.Hand);
+					pnlCommand.Enabled = true;
 					return;
 				}
 				
@@ -369,7 +371,7 @@ this.PerformLayout();
 						{
 							// The party type code is passed as zero-based: type 1 becomes 0.
 							res = FullMethod.checkٍEconomicNo(row["TarafGaradadEconomicNO"].ToString().Trim(),
-							                                  Convert.ToInt32(row["HCTarafGaradadTypeCode"].ToString())-1,
+							                                  tarafGaradadType-1,
 							                                 row["TarafGharardadLastNameSherkatName"].ToString());
 							if (res == string.Empty) _GharardadDetail.TarafGaradadEconomicNO = row["TarafGaradadEconomicNO"].ToString().Trim();
 							else _dorost = _dorost + res + ",";
@@ -419,7 +421,7 @@ this.PerformLayout();
 							{
 						
 								res = FullMethod.checkٍEconomicNo(row["TarafGaradadEconomicNO"].ToString().Trim(),
-								                                  Convert.ToInt32(row["HCTarafGaradadTypeCode"].ToString())-1,
+								                                  tarafGaradadType-1,
 								                                  row["TarafGharardadLastNameSherkatName"].ToString());
 								if (res == string.Empty) _GharardadDetail.TarafGaradadEconomicNO = row["TarafGaradadEconomicNO"].ToString().Trim();
 								else _dorost = _dorost + res + ",";
@@ -561,9 +563,8 @@ this.PerformLayout();
 						}
 					}
 					#endregion
-					// This int.Parse runs without a prior check. A non-numeric type code throws,
-					// and the outer catch ends the whole run.
-					_GharardadDetail.HCTarafGaradadTypeCode = int.Parse(row["HCTarafGaradadTypeCode"].ToString());
+					// A non-numeric type code is stored as 0; the check above has reported it.
+					_GharardadDetail.HCTarafGaradadTypeCode = tarafGaradadType;
 					
 					res = FullMethod.Check_PostCode(row["TarafGaradadPostCode"].ToString());
 					if ( res== string.Empty)

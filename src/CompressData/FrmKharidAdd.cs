@@ -176,8 +176,7 @@ namespace CompressData
 
                 _dataAccess.Createcommand("INSERT INTO Kharid(Code,HCFaslTypeCode,HCYearCode,IsSent)values(@Code,@HCFaslTypeCode,@HCYearCode,@IsSent)");
                 _dataAccess.AddParametr("@Code", kh.Code);
-                // This parameter name does not match @HCFaslTypeCode in the INSERT text above.
-                _dataAccess.AddParametr("@HCMounthTypeCode", kh.HCFaslTypeCode);
+                _dataAccess.AddParametr("@HCFaslTypeCode", kh.HCFaslTypeCode);
                 _dataAccess.AddParametr("@HCYearCode", kh.HCYearCode);
                 _dataAccess.AddParametr("@IsSent", kh.IsSent);
                 _dataAccess.CmdExeNonQuery();

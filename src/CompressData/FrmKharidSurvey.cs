@@ -113,6 +113,7 @@ namespace CompressData
                             if (msgSalfasl != "")
                             {
                                 System.Windows.Forms.MessageBox.Show(msgSalfasl, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                pnlCommand.Enabled = true;
                                 return;
                             }
                         }
@@ -141,6 +142,7 @@ namespace CompressData
                 if (checks != string.Empty)
                 {
                     System.Windows.Forms.MessageBox.Show(checks, "خطا", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    pnlCommand.Enabled = true;
                     return;
                 }
 
@@ -324,7 +326,7 @@ namespace CompressData
                             {
                                 // The economic number check gets the seller type code minus one.
                                 // For example, a type code of 2 is passed as 1.
-                                checkingName = FullMethod.checkٍEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), Convert.ToInt32(dr["HCForoushandeTypeCode"].ToString()) - 1, dr["ForoushandeLastNameSherkatName"].ToString());
+                                checkingName = FullMethod.checkٍEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeTypeCode - 1, dr["ForoushandeLastNameSherkatName"].ToString());
                                 if (checkingName == string.Empty)
                                     kd.ForoushandeEconomicNO = dr["ForoushandeEconomicNO"].ToString().Trim();
                                 else
@@ -384,7 +386,7 @@ namespace CompressData
                                     flagDec = flagDec + checkingName + ",";
                                 if (SalFasl >= 1392 || fa == 4)
                                 {
-                                    checkingName = FullMethod.checkٍEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), Convert.ToInt32(dr["HCForoushandeTypeCode"].ToString()) - 1, dr["ForoushandeLastNameSherkatName"].ToString());
+                                    checkingName = FullMethod.checkٍEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeTypeCode - 1, dr["ForoushandeLastNameSherkatName"].ToString());
                                     if (checkingName == string.Empty)
                                         kd.ForoushandeEconomicNO = dr["ForoushandeEconomicNO"].ToString().Trim();
                                     else

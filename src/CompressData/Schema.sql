@@ -1,18 +1,19 @@
 -- The program's Access file: the tables and column types that FullMethod.CheckStructureTableOffline
 -- expects. DataAccess makes the file from this text where it does not exist yet.
+-- A Yes/No (BIT) column holds No where a row leaves it out, as in Access.
 CREATE TABLE [Kharid] (
     [Code] GUID,
     [HCFaslTypeCode] TINYINT,
     [HCYearCode] INT,
-    [IsSent] BIT
+    [IsSent] BIT DEFAULT 0
 );
 
 CREATE TABLE [Kharid_Detail] (
     [Radif] INT,
-    [IsHagholAmalKari] BIT,
+    [IsHagholAmalKari] BIT DEFAULT 0,
     [KalaKhadamatName] TEXT,
     [KalaCode] INT,
-    [BargashtType] BIT,
+    [BargashtType] BIT DEFAULT 0,
     [Price] TEXT,
     [MaliatArzeshAfzoodeh] TEXT,
     [AvarezArzeshAfzoodeh] TEXT,
@@ -28,26 +29,26 @@ CREATE TABLE [Kharid_Detail] (
     [ForoushandeHozeh] INT,
     [StateCode] TINYINT,
     [CityCode] INT,
-    [IsSent] BIT,
+    [IsSent] BIT DEFAULT 0,
     [TempKey] GUID,
     [HCForoushandeType1Code] TINYINT,
-    [Sarjam] BIT,
-    [Takhfif] BIT
+    [Sarjam] BIT DEFAULT 0,
+    [Takhfif] BIT DEFAULT 0
 );
 
 CREATE TABLE [Foroush] (
     [Code] GUID,
     [HCFaslTypeCode] TINYINT,
     [HCYearCode] INT,
-    [IsSent] BIT
+    [IsSent] BIT DEFAULT 0
 );
 
 CREATE TABLE [Foroush_Detail] (
     [Radif] INT,
-    [IsHagholAmalKari] BIT,
+    [IsHagholAmalKari] BIT DEFAULT 0,
     [KalaKhadamatName] TEXT,
     [KalaCode] INT,
-    [BargashtType] BIT,
+    [BargashtType] BIT DEFAULT 0,
     [Price] TEXT,
     [MaliatArzeshAfzoodeh] TEXT,
     [AvarezArzeshAfzoodeh] TEXT,
@@ -63,18 +64,18 @@ CREATE TABLE [Foroush_Detail] (
     [KharidarHozeh] INT,
     [StateCode] TINYINT,
     [CityCode] INT,
-    [IsSent] BIT,
+    [IsSent] BIT DEFAULT 0,
     [TempKey] GUID,
     [HCKharidarType1Code] TINYINT,
-    [Sarjam] BIT,
-    [Takhfif] BIT
+    [Sarjam] BIT DEFAULT 0,
+    [Takhfif] BIT DEFAULT 0
 );
 
 CREATE TABLE [Gharardad] (
     [Code] GUID,
     [HCFaslTypeCode] TINYINT,
     [HCYearCode] INT,
-    [IsSent] BIT
+    [IsSent] BIT DEFAULT 0
 );
 
 CREATE TABLE [Gharardad_Detail] (
@@ -82,7 +83,7 @@ CREATE TABLE [Gharardad_Detail] (
     [GharardadDate] TEXT,
     [GharardadNumber] TEXT,
     [GharardadSubject] TEXT,
-    [BargashtType] BIT,
+    [BargashtType] BIT DEFAULT 0,
     [PaymentDescription] TEXT,
     [PaymentImpurePrice] TEXT,
     [TotalPrice] TEXT,
@@ -101,17 +102,17 @@ CREATE TABLE [Gharardad_Detail] (
     [TarafGaradadHozeh] INT,
     [StateCode] TINYINT,
     [CityCode] INT,
-    [IsSent] BIT,
+    [IsSent] BIT DEFAULT 0,
     [TempKey] GUID,
     [HcTarafGharardadType1Code] TINYINT,
-    [Takhfif] BIT
+    [Takhfif] BIT DEFAULT 0
 );
 
 CREATE TABLE [Emtenae] (
     [Code] GUID,
     [HCMounthTypeCode] TINYINT,
     [HCYearCode] INT,
-    [IsSent] BIT
+    [IsSent] BIT DEFAULT 0
 );
 
 CREATE TABLE [Emtenae_Detail] (
@@ -121,15 +122,15 @@ CREATE TABLE [Emtenae_Detail] (
     [KalaKhadamatName] TEXT,
     [KharidDate] TEXT,
     [KharidPrice] TEXT,
-    [IsSent] BIT,
+    [IsSent] BIT DEFAULT 0,
     [TempKey] GUID,
-    [BargashtType] BIT,
+    [BargashtType] BIT DEFAULT 0,
     [MaliatArzeshAfzoodeh] TEXT,
     [AvarezArzeshAfzoodeh] TEXT,
     [StateCode] TINYINT,
     [CityCode] INT,
     [HCKharidarTypeCode] TINYINT,
-    [Takhfif] BIT
+    [Takhfif] BIT DEFAULT 0
 );
 
 CREATE TABLE [Moshakhasat] (

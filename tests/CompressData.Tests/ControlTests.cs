@@ -10,7 +10,7 @@ namespace CompressData.Tests
     public class ControlTests
     {
         [Fact]
-        public void TextboxTakesLavenderOnEnterAndWhiteOnLeave()
+        public void TextboxTakesLavenderOnEnterAndWhiteOnLeaveAndStillRaisesLeave()
         {
             using (Form form = new Form())
             {
@@ -18,11 +18,14 @@ namespace CompressData.Tests
                 PrivateTextbox second = new PrivateTextbox();
                 form.Controls.Add(first);
                 form.Controls.Add(second);
+                bool left = false;
+                first.Leave += (sender, e) => left = true;
                 form.Show();
                 form.ActiveControl = first;
                 Assert.Equal(Color.Lavender, first.BackColor);
                 form.ActiveControl = second;
                 Assert.Equal(Color.White, first.BackColor);
+                Assert.True(left);
                 Assert.Equal(Color.Lavender, second.BackColor);
             }
         }

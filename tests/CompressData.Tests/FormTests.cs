@@ -64,20 +64,34 @@ namespace CompressData.Tests
         }
 
         [Theory]
-        [InlineData(typeof(FrmForoushSurvey), "Foroush", "KharidarHozeh", "Price", "فروش")]
-        [InlineData(typeof(FrmKharidSurvey), "Kharid", "ForoushandeHozeh", "Price", "خرید")]
-        [InlineData(typeof(FrmGharardadSurvey), "Gharardad", "TarafGaradadHozeh", "PaymentImpurePrice", "قرارداد")]
-        public void CheckOfUnsentRowsFillsHozehAndTotalsStopsAtThePeriodExportsErrorsAndAsksBeforeCancel(Type formType, string section, string hozeh, string amount, string word)
+        [InlineData(typeof(FrmForoushSurvey), "Foroush", "فروش")]
+        [InlineData(typeof(FrmKharidSurvey), "Kharid", "خرید")]
+        [InlineData(typeof(FrmGharardadSurvey), "Gharardad", "قرارداد")]
+        public void CheckStopsAtAPeriodItDoesNotTake(Type formType, string section, string word)
+        {
+            Run("INSERT INTO " + section + "_Detail(Radif,StateCode,CityCode) values(@a,@b,@c)", 1, 19, 1902001);
+            StorePeriod(section, 2, 1396);
+            Assert.Equal(new[] { FullMethod.checkSalFasl_ver95("1396") }, Dialogs.Answer(() => ((Form)Activator.CreateInstance(formType, 2)).Show()));
+            Run("UPDATE " + section + " SET HCYearCode = @a", 1390);
+            Assert.Equal(new[] { "اطلاعات مربوط به سال و فصل " + word + " کامل نیست" }, Dialogs.Answer(() => ((Form)Activator.CreateInstance(formType, 2)).Show()));
+        }
+
+        [Theory]
+        [InlineData(typeof(FrmForoushSurvey), "Foroush", "KharidarHozeh", "Price", "KharidarEconomicNO", "فروش")]
+        [InlineData(typeof(FrmKharidSurvey), "Kharid", "ForoushandeHozeh", "Price", "ForoushandeEconomicNO", "خرید")]
+        [InlineData(typeof(FrmGharardadSurvey), "Gharardad", "TarafGaradadHozeh", "PaymentImpurePrice", "TarafGaradadEconomicNO", "قرارداد")]
+        public void CheckOfUnsentRowsFillsHozehAndTotalsListsRowFaultsExportsThemAndAsksBeforeCancel(Type formType, string section, string hozeh, string amount, string economicNo, string word)
         {
             StorePeriod(section, 2, 1395);
-            string insert = "INSERT INTO " + section + "_Detail(Radif,StateCode,CityCode," + amount + ",MaliatArzeshAfzoodeh,BargashtType,IsSent) values(@a,@b,@c,@d,@e,@f,@g)";
-            Run(insert, 1, 10, 1000001, "1000", "90", false, false);
-            Run(insert, 2, 19, 1902001, "300", "27", true, false);
-            Run(insert, 3, 19, 1902002, "50", "", false, true);
+            string insert = "INSERT INTO " + section + "_Detail(Radif,StateCode,CityCode," + amount + ",MaliatArzeshAfzoodeh,BargashtType,IsSent," + economicNo + ") values(@a,@b,@c,@d,@e,@f,@g,@h)";
+            Run(insert, 1, 10, 1000001, "1000", "90", false, false, "411111111111");
+            Run(insert, 2, 19, 1902001, "300", "27", true, false, "");
+            Run(insert, 3, 19, 1902002, "50", "", false, true, "");
+            if (section == "Foroush") Run("UPDATE Foroush_Detail SET Sarjam = @a WHERE Radif = 2", true);
 
             using (Form form = (Form)Activator.CreateInstance(formType, 2))
             {
-                Assert.Equal(new[] { "اطلاعات مربوط به سال و فصل " + word + " کامل نیست" }, Dialogs.Answer(() => form.Show()));
+                Assert.Equal(new[] { "اطلاعات جزئیات " + word + " تایید نشده اند ، لطفا بررسی کنید و دوباره اقدام کنید" }, Dialogs.Answer(() => form.Show()));
 
                 DataTable rows = Query("select Radif, " + hozeh + " from " + section + "_Detail order by Radif");
                 Assert.Equal(new object[] { 0, 1902001, 1902002 }, new[] { rows.Rows[0][1], rows.Rows[1][1], rows.Rows[2][1] });
@@ -91,15 +105,16 @@ namespace CompressData.Tests
                 Assert.Equal(300m, Security._MB);
                 Assert.Equal(27m, Security._AAB);
 
+                // An economic number with a blank type code, and a summed sale with a blank buyer
+                // type, are row faults.
+                DataGridView grid = (DataGridView)form.Controls.Find("dgv", true)[0];
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Contains("فرمت کد اقتصادی اشتباه است", (string)grid.Rows[0].Cells["DecError"].Value);
+                if (section == "Foroush") Assert.Contains("سرجمع یا نوع خریدار نامعتبر است", (string)grid.Rows[1].Cells["DecError"].Value);
+
                 Assert.Equal(new[] { "بررسی اطلاعات متوقف شد" }, Dialogs.Answer(() => Dialogs.Click(form, "CancelBarresi")));
                 Assert.True(FullMethod.Cancel);
 
-                object error = section == "Foroush" ? new ForoushDetailError { Radif = 7, KharidarName = "علی", KharidarAddress = "آدرس", Price = "10", DecError = "خطا," }
-                    : section == "Kharid" ? new KharidDetailError { Radif = 7, ForoushandeName = "علی", ForoushandeAddress = "آدرس", Price = "10", DecError = "خطا," }
-                    : (object)new GharardadDetailError { Radif = 7, TarafGaradadAddress = "آدرس", GharardadSubject = "علی", TotalPrice = "10", DecError = "خطا," };
-                Array errors = Array.CreateInstance(error.GetType(), 1);
-                errors.SetValue(error, 0);
-                ((DataGridView)form.Controls.Find("dgv", true)[0]).DataSource = errors;
                 string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(folder);
                 ((FolderBrowserDialog)formType.GetField("SaveFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedPath = folder;
@@ -107,7 +122,8 @@ namespace CompressData.Tests
                 using (ExcelPackage package = new ExcelPackage(new FileInfo(Path.Combine(folder, "اشکال _ " + word + "_1395_2.xlsx"))))
                 {
                     ExcelWorksheet sheet = package.Workbook.Worksheets[1];
-                    Assert.Equal(new object[] { "7", "علی", "خطا," }, new[] { sheet.Cells[2, 1].Value, sheet.Cells[2, 2].Value, sheet.Cells[2, 3].Value });
+                    Assert.Equal("1", sheet.Cells[2, 1].Value);
+                    Assert.Contains("فرمت کد اقتصادی اشتباه است", (string)sheet.Cells[2, 3].Value);
                 }
                 Directory.Delete(folder, true);
 

@@ -247,15 +247,17 @@ namespace CompressData.Tests
 
             Assert.Equal(string.Empty, FullMethod.checkSalFasl_ver95("1395"));
             Assert.StartsWith("سال و فصل نامعتبر است\n", FullMethod.checkSalFasl_ver95("1396"));
-            Assert.False(FullMethod.CheckYear(1395));
-            Assert.False(FullMethod.CheckYear(1396));
+            Assert.True(FullMethod.CheckYear(1391));
+            Assert.True(FullMethod.CheckYear(1396));
+            Assert.False(FullMethod.CheckYear(1390));
+            Assert.False(FullMethod.CheckYear(1397));
             Assert.True(FullMethod.CheckMonth(12));
             Assert.False(FullMethod.CheckMonth(0));
             Assert.False(FullMethod.CheckMonth(13));
             Assert.True(FullMethod.CheckSeason(1));
-            Assert.True(FullMethod.CheckSeason(5));
+            Assert.True(FullMethod.CheckSeason(4));
+            Assert.False(FullMethod.CheckSeason(5));
             Assert.False(FullMethod.CheckSeason(0));
-            Assert.False(FullMethod.CheckSeason(6));
         }
 
         [Fact]

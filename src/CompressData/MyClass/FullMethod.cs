@@ -1151,7 +1151,7 @@ namespace CompressData.MyClass
 
         public static bool CheckYear(int p)
         {
-            if (p > 1395 && p < 1396) return true;
+            if (p > 1390 && p < 1397) return true;
             else return false;
         }
         public static bool CheckMonth(int p)
@@ -1161,7 +1161,7 @@ namespace CompressData.MyClass
         }
         public static bool CheckSeason(int p)
         {
-            if (p >= 1 && p <= 5) return true;
+            if (p >= 1 && p <= 4) return true;
             else return false;
         }
 
@@ -1854,17 +1854,18 @@ namespace CompressData.MyClass
                     sql = "SELECT [" + f + "] FROM [" + tablename + "]";
                     cmd.CommandText = sql;
                     OleDbCommand cmd_c = new OleDbCommand(sql, connection2);
-                    // SchemaOnly returns only the column metadata. Row 0's DataType is the runtime
-                    // type of the selected column.
-                    OleDbDataReader datareader3 = cmd.ExecuteReader(CommandBehavior.SchemaOnly);
-                    DataTable myTable = datareader3.GetSchemaTable();
-                    DataColumn cname = myTable.Columns["ColumnName"];
-                    DataColumn ftype = myTable.Columns["DataType"];
+                    OleDbDataReader datareader3 = null;
 
                     try
                     {
-                        // A missing column makes this command throw. The catch records it as a
-                        // name mismatch, not a type mismatch.
+                        // SchemaOnly returns only the column metadata. Row 0's DataType is the runtime
+                        // type of the selected column.
+                        datareader3 = cmd.ExecuteReader(CommandBehavior.SchemaOnly);
+                        DataTable myTable = datareader3.GetSchemaTable();
+                        DataColumn cname = myTable.Columns["ColumnName"];
+                        DataColumn ftype = myTable.Columns["DataType"];
+                        // A missing column makes the schema read or this command throw. The catch
+                        // records it as a name mismatch, not a type mismatch.
                         cmd_c.ExecuteNonQuery();
                         if (myTable.Rows[0][ftype].ToString() != chtype[fc].ToString())
                         {
@@ -1912,7 +1913,7 @@ namespace CompressData.MyClass
                         ErrorStrings += "</tr>";
                     }
 
-                    datareader3.Close();
+                    if (datareader3 != null) datareader3.Close();
                     
                     fc++;
                 }

@@ -17,15 +17,16 @@ namespace CompressData.Template
         }
         protected override void OnMouseEnter(EventArgs e)
         {
-            // The base handler is not called, so MouseEnter subscribers are not raised. Growth is
-            // from the top-left corner, since Location does not change.
+            // Growth is from the top-left corner, since Location does not change.
             Size = new System.Drawing.Size(Width + 20, Height + 20);
+            base.OnMouseEnter(e);
         }
 
         protected override void OnMouseLeave(EventArgs e)
         {
             // Undoes the enter step exactly: a 100x50 box grows to 120x70 and returns to 100x50.
             Size = new System.Drawing.Size(Width - 20, Height - 20);
+            base.OnMouseLeave(e);
         }
 
         protected override void Dispose(bool disposing)

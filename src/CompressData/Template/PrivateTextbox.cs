@@ -37,6 +37,7 @@ namespace CompressData.Template
         protected override void OnLeave(EventArgs e)
         {
             this.BackColor = Color.White;
+            base.OnLeave(e);
         }
     }
 }
