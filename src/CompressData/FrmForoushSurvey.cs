@@ -297,9 +297,9 @@ namespace CompressData
                                 if (row["KharidarEconomicNO"].ToString().Trim() != String.Empty)
                                 {
                                     // The buyer type code is passed minus one, so a stored type 1
-                                    // reaches checkٍEconomicNo as 0 and type 2 as 1. A blank or
+                                    // reaches checkEconomicNo as 0 and type 2 as 1. A blank or
                                     // non-numeric type code reaches it as -1 and is reported.
-                                    msg = FullMethod.checkٍEconomicNo(row["KharidarEconomicNO"].ToString().Trim(),
+                                    msg = FullMethod.checkEconomicNo(row["KharidarEconomicNO"].ToString().Trim(),
                                            _k__ - 1, row["KharidarLastNameSherkatName"].ToString());
                                     if (msg == String.Empty) savedRow.KharidarEconomicNO = row["KharidarEconomicNO"].ToString().Trim();
                                     else err += msg + ",";
@@ -344,12 +344,12 @@ namespace CompressData
                                     // The foreign-number check runs first and the regular check
                                     // may run after it; a row can collect two messages for the
                                     // same economic number, and only a value passing both is kept.
-                                    msg = FullMethod.checkٍEconomicNo_Khareji(row["KharidarEconomicNO"].ToString().Trim(), (_sarjam == 3));
+                                    msg = FullMethod.checkEconomicNo_Khareji(row["KharidarEconomicNO"].ToString().Trim(), (_sarjam == 3));
                                     if (msg == String.Empty) savedRow.KharidarEconomicNO = row["KharidarEconomicNO"].ToString().Trim();
                                     else err += msg + ",";
                                     if (haValue >= 1392 || fValue == 4)
                                     {
-                                        msg = FullMethod.checkٍEconomicNo(row["KharidarEconomicNO"].ToString().Trim(), _k__ - 1, row["KharidarLastNameSherkatName"].ToString());
+                                        msg = FullMethod.checkEconomicNo(row["KharidarEconomicNO"].ToString().Trim(), _k__ - 1, row["KharidarLastNameSherkatName"].ToString());
                                         if (msg == String.Empty) savedRow.KharidarEconomicNO = row["KharidarEconomicNO"].ToString().Trim();
                                         else err += msg + ",";
 

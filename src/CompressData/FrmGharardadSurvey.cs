@@ -370,7 +370,7 @@ this.PerformLayout();
 						if (row["TarafGaradadEconomicNO"].ToString().Trim() != string.Empty)
 						{
 							// The party type code is passed as zero-based: type 1 becomes 0.
-							res = FullMethod.checkٍEconomicNo(row["TarafGaradadEconomicNO"].ToString().Trim(),
+							res = FullMethod.checkEconomicNo(row["TarafGaradadEconomicNO"].ToString().Trim(),
 							                                  tarafGaradadType-1,
 							                                 row["TarafGharardadLastNameSherkatName"].ToString());
 							if (res == string.Empty) _GharardadDetail.TarafGaradadEconomicNO = row["TarafGaradadEconomicNO"].ToString().Trim();
@@ -412,7 +412,7 @@ this.PerformLayout();
 							// The foreign-aware check runs on every filled economic number. The
 							// full check runs again only from 1392 or in season 4, so one bad
 							// value can add two messages.
-							res = FullMethod.checkٍEconomicNo_Khareji(row["TarafGaradadEconomicNO"].ToString().Trim(),
+							res = FullMethod.checkEconomicNo_Khareji(row["TarafGaradadEconomicNO"].ToString().Trim(),
 							                                          tarafTypeCode1 == 2);
 							if (res == string.Empty) _GharardadDetail.TarafGaradadEconomicNO = row["TarafGaradadEconomicNO"].ToString().Trim();
 							else _dorost = _dorost + res + ",";
@@ -420,7 +420,7 @@ this.PerformLayout();
 							if(sal>=1392 || fasl==4)
 							{
 						
-								res = FullMethod.checkٍEconomicNo(row["TarafGaradadEconomicNO"].ToString().Trim(),
+								res = FullMethod.checkEconomicNo(row["TarafGaradadEconomicNO"].ToString().Trim(),
 								                                  tarafGaradadType-1,
 								                                  row["TarafGharardadLastNameSherkatName"].ToString());
 								if (res == string.Empty) _GharardadDetail.TarafGaradadEconomicNO = row["TarafGaradadEconomicNO"].ToString().Trim();

@@ -326,7 +326,7 @@ namespace CompressData
                             {
                                 // The economic number check gets the seller type code minus one.
                                 // For example, a type code of 2 is passed as 1.
-                                checkingName = FullMethod.checkٍEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeTypeCode - 1, dr["ForoushandeLastNameSherkatName"].ToString());
+                                checkingName = FullMethod.checkEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeTypeCode - 1, dr["ForoushandeLastNameSherkatName"].ToString());
                                 if (checkingName == string.Empty)
                                     kd.ForoushandeEconomicNO = dr["ForoushandeEconomicNO"].ToString().Trim();
                                 else
@@ -379,14 +379,14 @@ namespace CompressData
                                 // The foreign-aware check always runs on a non-empty economic
                                 // number. Under the later rules the general check runs as well, so
                                 // one value can add two messages.
-                                checkingName = FullMethod.checkٍEconomicNo_Khareji(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeType1Code == 2);
+                                checkingName = FullMethod.checkEconomicNo_Khareji(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeType1Code == 2);
                                 if (checkingName == string.Empty)
                                     kd.ForoushandeEconomicNO = dr["ForoushandeEconomicNO"].ToString().Trim();
                                 else
                                     flagDec = flagDec + checkingName + ",";
                                 if (SalFasl >= 1392 || fa == 4)
                                 {
-                                    checkingName = FullMethod.checkٍEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeTypeCode - 1, dr["ForoushandeLastNameSherkatName"].ToString());
+                                    checkingName = FullMethod.checkEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeTypeCode - 1, dr["ForoushandeLastNameSherkatName"].ToString());
                                     if (checkingName == string.Empty)
                                         kd.ForoushandeEconomicNO = dr["ForoushandeEconomicNO"].ToString().Trim();
                                     else

@@ -43,20 +43,20 @@ namespace CompressData.Tests
         public void EconomicCodes()
         {
             string format = " فرمت کد اقتصادی اشتباه است ";
-            Assert.Equal(string.Empty, FullMethod.check\u064dEconomicNo("411234567890", 1, "شرکت"));
-            Assert.Equal(string.Empty, FullMethod.check\u064dEconomicNo("411234567890", 2, "شرکت"));
-            Assert.Equal(string.Empty, FullMethod.check\u064dEconomicNo("511234567890", 0, "علی"));
-            Assert.Equal(format, FullMethod.check\u064dEconomicNo("411234567890", 0, "شرکت"));
-            Assert.Equal(format, FullMethod.check\u064dEconomicNo("511234567890", 1, "شرکت"));
-            Assert.Equal(format, FullMethod.check\u064dEconomicNo("61123456789", 1, "شرکت"));
-            Assert.Equal(format, FullMethod.check\u064dEconomicNo("41123456789a", 1, "شرکت"));
-            Assert.Equal(format, FullMethod.check\u064dEconomicNo("511111111133", 0, "علی"));
-            Assert.Equal(string.Empty, FullMethod.check\u064dEconomicNo("511111111133", 0, "فروشگاه مانا"));
-            Assert.Equal(string.Empty, FullMethod.check\u064dEconomicNo(" ", 0, "علی"));
+            Assert.Equal(string.Empty, FullMethod.checkEconomicNo("411234567890", 1, "شرکت"));
+            Assert.Equal(string.Empty, FullMethod.checkEconomicNo("411234567890", 2, "شرکت"));
+            Assert.Equal(string.Empty, FullMethod.checkEconomicNo("511234567890", 0, "علی"));
+            Assert.Equal(format, FullMethod.checkEconomicNo("411234567890", 0, "شرکت"));
+            Assert.Equal(format, FullMethod.checkEconomicNo("511234567890", 1, "شرکت"));
+            Assert.Equal(format, FullMethod.checkEconomicNo("61123456789", 1, "شرکت"));
+            Assert.Equal(format, FullMethod.checkEconomicNo("41123456789a", 1, "شرکت"));
+            Assert.Equal(format, FullMethod.checkEconomicNo("511111111133", 0, "علی"));
+            Assert.Equal(string.Empty, FullMethod.checkEconomicNo("511111111133", 0, "فروشگاه مانا"));
+            Assert.Equal(string.Empty, FullMethod.checkEconomicNo(" ", 0, "علی"));
 
-            Assert.Equal(" کد اقتصادی اشتباه است ", FullMethod.check\u064dEconomicNo_Khareji("411234567890", true));
-            Assert.Equal(string.Empty, FullMethod.check\u064dEconomicNo_Khareji("411234567890", false));
-            Assert.Equal(string.Empty, FullMethod.check\u064dEconomicNo_Khareji(" ", true));
+            Assert.Equal(" کد اقتصادی اشتباه است ", FullMethod.checkEconomicNo_Khareji("411234567890", true));
+            Assert.Equal(string.Empty, FullMethod.checkEconomicNo_Khareji("411234567890", false));
+            Assert.Equal(string.Empty, FullMethod.checkEconomicNo_Khareji(" ", true));
 
             Assert.Equal(string.Empty, FullMethod.KharidarEconomicNO(""));
             Assert.Equal(string.Empty, FullMethod.KharidarEconomicNO("4112 3456 7890"));

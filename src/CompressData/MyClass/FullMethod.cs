@@ -482,7 +482,7 @@ namespace CompressData.MyClass
                 return " فرمت کد ملی اشتباه است یا فاقداطلاعات است ";
             }
         }
-        public static string checkٍEconomicNo(string code, int MoadyType , string Name)
+        public static string checkEconomicNo(string code, int MoadyType , string Name)
         {
             try
             {
@@ -496,7 +496,7 @@ namespace CompressData.MyClass
                 return " فرمت کد اقتصادی اشتباه است";
             }
         }
-        public static string checkٍEconomicNo_Khareji(string code,bool IsKhareji)
+        public static string checkEconomicNo_Khareji(string code,bool IsKhareji)
         {
             try
             {
