@@ -49,7 +49,7 @@ namespace CompressData.MyClass
         }
         #endregion
         #region Variables
-        static bool ge;
+        static bool cancel;
         #endregion
         #region Properties
         /// <summary>
@@ -57,8 +57,8 @@ namespace CompressData.MyClass
         /// </summary>
         public static bool Cancel
         {
-            get { return ge; }
-            set { ge = value; }
+            get { return cancel; }
+            set { cancel = value; }
         }
         #endregion
         #region ContentFileDataStructure
@@ -71,12 +71,9 @@ namespace CompressData.MyClass
         public static System.Data.DataTable Moshakhasat()
         {
             CompressData.MyClass.DataAccess dac;
-            decimal tedad = 0;
             dac = new DataAccess();
             dac.Createcommand("select * from Moshakhasat");
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = dac.ExecuteDataTable();
-            return dt;
+            return dac.ExecuteDataTable();
         }
         public static void GenerateExcel(System.Data.DataTable dataToExcel, string excelSheetName, string Address,string Sal,string Mah)
         {
@@ -390,8 +387,7 @@ namespace CompressData.MyClass
             // straight into the SQL text. Values that do not parse as a decimal, including empty
             // ones, are skipped rather than counted.
             dac.Createcommand("select * from "+Table+" where BargashtType = "+Type);
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = dac.ExecuteDataTable();
+            System.Data.DataTable dt = dac.ExecuteDataTable();
             decimal temp;
             for (int i = 0; i <= dt.Rows.Count - 1; i++)
             {
@@ -405,8 +401,7 @@ namespace CompressData.MyClass
             decimal tedad = 0;
             dac = new DataAccess();
             dac.Createcommand("select * from " + Table + " where BargashtType = " + Type);
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = dac.ExecuteDataTable();
+            System.Data.DataTable dt = dac.ExecuteDataTable();
             decimal temp;
             for (int i = 0; i <= dt.Rows.Count - 1; i++)
             {
@@ -753,13 +748,13 @@ namespace CompressData.MyClass
             }
         }
 
-        public static string TarafGaradadHozeh(string tarafGaradadHozeh, bool otsan, bool shahr, string shahrcode)
+        public static string TarafGaradadHozeh(string tarafGaradadHozeh, bool ostan, bool shahr, string shahrcode)
         {
             try
             {
                 // The state-code flag is tested before the city-code flag, so a bad state code
                 // hides a bad city code.
-                if (otsan == false)
+                if (ostan == false)
                 {
                     return "کد استان اشتباه وارد شده است";
                 }
@@ -1101,13 +1096,13 @@ namespace CompressData.MyClass
 
         }
 
-        public static string HCForoushandeType1Code(string hcKharidarType1Code)
+        public static string HCForoushandeType1Code(string hcForoushandeType1Code)
         {
 
             try
             {
-                if (hcKharidarType1Code == null) return "  نوع فروشنده(عادی،طرف معامله خارجی...) خالی است";
-                else if (hcKharidarType1Code.Trim() != "1" && hcKharidarType1Code.Trim() != "2")
+                if (hcForoushandeType1Code == null) return "  نوع فروشنده(عادی،طرف معامله خارجی...) خالی است";
+                else if (hcForoushandeType1Code.Trim() != "1" && hcForoushandeType1Code.Trim() != "2")
                     return "نوع فروشنده(عادی،طرف معامله خارجی...) اشتباه است ";
                 return string.Empty;
             }
@@ -1134,12 +1129,12 @@ namespace CompressData.MyClass
             }
         }
 
-        public static string HCTarafGaradadTypeCode(string HCTarafGaradadTypeCode)
+        public static string HCTarafGaradadTypeCode(string hcTarafGaradadTypeCode)
         {
             try
             {
-                if (string.IsNullOrEmpty(HCTarafGaradadTypeCode.Trim())) return "  نوع طرف قرارداد خالی است";
-                else if (HCTarafGaradadTypeCode.Trim() != "1" && HCTarafGaradadTypeCode.Trim() != "2" && HCTarafGaradadTypeCode.Trim() != "3")
+                if (string.IsNullOrEmpty(hcTarafGaradadTypeCode.Trim())) return "  نوع طرف قرارداد خالی است";
+                else if (hcTarafGaradadTypeCode.Trim() != "1" && hcTarafGaradadTypeCode.Trim() != "2" && hcTarafGaradadTypeCode.Trim() != "3")
                     return "نوع طرف قرارداد اشتباه است ";
                 return string.Empty;
             }
@@ -1179,11 +1174,11 @@ namespace CompressData.MyClass
                 }
             }
 
-        public static string Hoze(string radif, bool otsan, bool shahr, string shahrcode,string ostancode, string table, string field)
+        public static string Hoze(string radif, bool ostan, bool shahr, string shahrcode,string ostancode, string table, string field)
         {
             try
             {
-                if (otsan == false)
+                if (ostan == false)
                 {
                     return "حوزه : کد استان اشتباه وارد شده است";
                 }
@@ -1281,12 +1276,10 @@ namespace CompressData.MyClass
         }
 
         /// <summary>
-        /// Appends one row with every column null, so a bound list gets an empty choice. The row
-        /// from NewRow is not the one added.
+        /// Appends one row with every column null, so a bound list gets an empty choice.
         /// </summary>
         public static DataTable EmptyLine(DataTable data)
         {
-            DataRow dr = data.NewRow();
             data.Rows.Add();
             return data;
         }
@@ -1600,14 +1593,10 @@ namespace CompressData.MyClass
             return isValid;
         }
         public static bool checkValidateTinWithType(string TIN, int MoadyType)
-        {   bool tempBool=false;
+        {
             // Prefix rule: "5" goes only with MoadyType 0, and "4" only with 1 or 2. Any other
             // combination fails. An empty TIN makes Substring throw.
-            if ((TIN.Substring(0, 1) == "5" && MoadyType == 0) || (TIN.Substring(0, 1) == "4" && (MoadyType == 1 || MoadyType == 2)))
-                tempBool = true;
-            else
-                tempBool = false;
-            return tempBool;
+            return (TIN.Substring(0, 1) == "5" && MoadyType == 0) || (TIN.Substring(0, 1) == "4" && (MoadyType == 1 || MoadyType == 2));
         }
         public static bool isValidateTIN(string str, int MoadyType, string Name)
         {
@@ -1617,8 +1606,8 @@ namespace CompressData.MyClass
             if (str.Trim().Length != 12) return false;
             else if (str.Trim() == "511111111133" && Name.Contains("مانا") == false) return false;
             else
-            {long i2;
-                if(long.TryParse(str.Trim(),out i2) && checkValidateTinWithType(str,MoadyType)) return Tin.TINCheck(str.Trim()); else return false;
+            {
+                if(long.TryParse(str.Trim(),out _) && checkValidateTinWithType(str,MoadyType)) return Tin.TINCheck(str.Trim()); else return false;
             }
 
         }
@@ -1724,8 +1713,6 @@ namespace CompressData.MyClass
         }
         public static string CheckStructureTableOffline(string tablename, OleDbConnection OleconTaxpayer)
         {
-            OleDbConnection connection2 = new OleDbConnection();
-            connection2 = OleconTaxpayer;
             string sql = "";
             string ErrorStrings = "";
             string[] chField = null;
@@ -1736,70 +1723,48 @@ namespace CompressData.MyClass
             switch (tablename.ToLower())
             {
                 case "kharid":
-                    string[] chfield0 = { "Code", "HCFaslTypeCode", "HCYearCode", "IsSent" };
-                    string[] chdatatype0 = { "System.Guid", "System.Byte", "System.Int32", "System.Boolean" };
-                    chField = chfield0;
-                    chtype = chdatatype0;
+                    chField = new string[] { "Code", "HCFaslTypeCode", "HCYearCode", "IsSent" };
+                    chtype = new string[] { "System.Guid", "System.Byte", "System.Int32", "System.Boolean" };
                     break;
                 case "kharid_detail":
-                    string[] chfield1 = { "Radif", "IsHagholAmalKari", "KalaKhadamatName", "KalaCode", "BargashtType", "Price", "MaliatArzeshAfzoodeh", "AvarezArzeshAfzoodeh", "ForoushandePostCode", "ForoushandePerCityCode", "ForoushandeTell", "ForoushandeAddress", "ForoushandeName", "ForoushandeLastNameSherkatName", "ForoushandeEconomicNO", "ForoushandeNationalCode", "HCForoushandeTypeCode", "ForoushandeHozeh", "StateCode", "CityCode", "IsSent", "TempKey", "HCForoushandeType1Code", "Sarjam", "Takhfif" };
-                    string[] chdatatype1 = { "System.Int32", "System.Boolean", "System.String", "System.Int32", "System.Boolean", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Byte", "System.Int32", "System.Byte", "System.Int32", "System.Boolean", "System.Guid", "System.Byte", "System.Boolean", "System.Boolean" };
-                    chField = chfield1;
-                    chtype = chdatatype1;
+                    chField = new string[] { "Radif", "IsHagholAmalKari", "KalaKhadamatName", "KalaCode", "BargashtType", "Price", "MaliatArzeshAfzoodeh", "AvarezArzeshAfzoodeh", "ForoushandePostCode", "ForoushandePerCityCode", "ForoushandeTell", "ForoushandeAddress", "ForoushandeName", "ForoushandeLastNameSherkatName", "ForoushandeEconomicNO", "ForoushandeNationalCode", "HCForoushandeTypeCode", "ForoushandeHozeh", "StateCode", "CityCode", "IsSent", "TempKey", "HCForoushandeType1Code", "Sarjam", "Takhfif" };
+                    chtype = new string[] { "System.Int32", "System.Boolean", "System.String", "System.Int32", "System.Boolean", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Byte", "System.Int32", "System.Byte", "System.Int32", "System.Boolean", "System.Guid", "System.Byte", "System.Boolean", "System.Boolean" };
                     break;
                 case "foroush":
-                    string[] chfield8 = { "Code", "HCFaslTypeCode", "HCYearCode", "IsSent" };
-                    string[] chdatatype8 = { "System.Guid", "System.Byte", "System.Int32", "System.Boolean" };
-                    chField = chfield8;
-                    chtype = chdatatype8;
+                    chField = new string[] { "Code", "HCFaslTypeCode", "HCYearCode", "IsSent" };
+                    chtype = new string[] { "System.Guid", "System.Byte", "System.Int32", "System.Boolean" };
                     break;
                 case "foroush_detail":
-                    string[] chfield2 = { "Radif", "IsHagholAmalKari", "KalaKhadamatName", "KalaCode", "BargashtType", "Price", "MaliatArzeshAfzoodeh", "AvarezArzeshAfzoodeh", "KharidarPostCode", "KharidarPerCityCode", "KharidarTell", "KharidarAddress", "KharidarName", "KharidarLastNameSherkatName", "KharidarEconomicNO", "KharidarNationalCode", "HCKharidarTypeCode", "KharidarHozeh", "StateCode", "CityCode", "IsSent", "TempKey", "HCKharidarType1Code", "Sarjam", "Takhfif" };
-                    string[] chdatatype2 = { "System.Int32", "System.Boolean", "System.String", "System.Int32", "System.Boolean", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Byte", "System.Int32", "System.Byte", "System.Int32", "System.Boolean", "System.Guid", "System.Byte", "System.Boolean", "System.Boolean" };
-                    chField = chfield2;
-                    chtype = chdatatype2;
+                    chField = new string[] { "Radif", "IsHagholAmalKari", "KalaKhadamatName", "KalaCode", "BargashtType", "Price", "MaliatArzeshAfzoodeh", "AvarezArzeshAfzoodeh", "KharidarPostCode", "KharidarPerCityCode", "KharidarTell", "KharidarAddress", "KharidarName", "KharidarLastNameSherkatName", "KharidarEconomicNO", "KharidarNationalCode", "HCKharidarTypeCode", "KharidarHozeh", "StateCode", "CityCode", "IsSent", "TempKey", "HCKharidarType1Code", "Sarjam", "Takhfif" };
+                    chtype = new string[] { "System.Int32", "System.Boolean", "System.String", "System.Int32", "System.Boolean", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Byte", "System.Int32", "System.Byte", "System.Int32", "System.Boolean", "System.Guid", "System.Byte", "System.Boolean", "System.Boolean" };
                     break;
                 case "gharardad":
-                    string[] chfield9 = { "Code", "HCFaslTypeCode", "HCYearCode", "IsSent" };
-                    string[] chdatatype9 = { "System.Guid", "System.Byte", "System.Int32", "System.Boolean" };
-                    chField = chfield9;
-                    chtype = chdatatype9;
+                    chField = new string[] { "Code", "HCFaslTypeCode", "HCYearCode", "IsSent" };
+                    chtype = new string[] { "System.Guid", "System.Byte", "System.Int32", "System.Boolean" };
                     break;
                 case "gharardad_detail":
-                    string[] chfield3 = { "Radif", "GharardadDate", "GharardadNumber", "GharardadSubject", "BargashtType", "PaymentDescription", "PaymentImpurePrice", "TotalPrice", "MaliatArzeshAfzoodeh", "AvarezArzeshAfzoodeh", "MaliatMaksooreh", "TarafGaradadNationalCode", "TarafGaradadEconomicNO", "HCTarafGaradadTypeCode", "TarafGaradadPostCode", "TarafGaradadPerCodeCity", "TarafGaradadTell", "TarafGaradadAddress", "TarafGaradadName", "TarafGharardadLastNameSherkatName", "TarafGaradadHozeh", "StateCode", "CityCode", "IsSent", "TempKey", "HcTarafGharardadType1Code", "Takhfif" };
-                    string[] chdatatype3 = { "System.Int32", "System.String", "System.String", "System.String", "System.Boolean", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Byte", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Int32", "System.Byte", "System.Int32", "System.Boolean", "System.Guid", "System.Byte", "System.Boolean" };
-                    chField = chfield3;
-                    chtype = chdatatype3;
+                    chField = new string[] { "Radif", "GharardadDate", "GharardadNumber", "GharardadSubject", "BargashtType", "PaymentDescription", "PaymentImpurePrice", "TotalPrice", "MaliatArzeshAfzoodeh", "AvarezArzeshAfzoodeh", "MaliatMaksooreh", "TarafGaradadNationalCode", "TarafGaradadEconomicNO", "HCTarafGaradadTypeCode", "TarafGaradadPostCode", "TarafGaradadPerCodeCity", "TarafGaradadTell", "TarafGaradadAddress", "TarafGaradadName", "TarafGharardadLastNameSherkatName", "TarafGaradadHozeh", "StateCode", "CityCode", "IsSent", "TempKey", "HcTarafGharardadType1Code", "Takhfif" };
+                    chtype = new string[] { "System.Int32", "System.String", "System.String", "System.String", "System.Boolean", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Byte", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Int32", "System.Byte", "System.Int32", "System.Boolean", "System.Guid", "System.Byte", "System.Boolean" };
                     break;
                 case "emtenae":
-                    string[] chfield10 = { "Code", "HCMounthTypeCode", "HCYearCode", "IsSent" };
-                    string[] chdatatype10 = { "System.Guid", "System.Byte", "System.Int32", "System.Boolean" };
-                    chField = chfield10;
-                    chtype = chdatatype10;
+                    chField = new string[] { "Code", "HCMounthTypeCode", "HCYearCode", "IsSent" };
+                    chtype = new string[] { "System.Guid", "System.Byte", "System.Int32", "System.Boolean" };
                     break;
                 case "emtenae_detail":
-                    string[] chfield4 = { "Radif", "KharidarName", "KharidarAddress", "KalaKhadamatName", "KharidDate", "KharidPrice", "IsSent", "TempKey", "BargashtType", "MaliatArzeshAfzoodeh", "AvarezArzeshAfzoodeh", "StateCode", "CityCode", "HCKharidarTypeCode","Takhfif" };
-                    string[] chdatatype4 = { "System.Int32", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Boolean", "System.Guid", "System.Boolean", "System.String", "System.String", "System.Byte", "System.Int32", "System.Byte","System.Boolean" };
-                    chField = chfield4;
-                    chtype = chdatatype4;
+                    chField = new string[] { "Radif", "KharidarName", "KharidarAddress", "KalaKhadamatName", "KharidDate", "KharidPrice", "IsSent", "TempKey", "BargashtType", "MaliatArzeshAfzoodeh", "AvarezArzeshAfzoodeh", "StateCode", "CityCode", "HCKharidarTypeCode","Takhfif" };
+                    chtype = new string[] { "System.Int32", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Boolean", "System.Guid", "System.Boolean", "System.String", "System.String", "System.Byte", "System.Int32", "System.Byte","System.Boolean" };
                     break;
                 case "moshakhasat":
-                    string[] chfield5 = { "ID", "companyNameField", "oldEconomicNoField", "newEconomicNoField", "nationalCodeField", "taxPayerTypeField", "postalCodeField", "telCodeField", "telNoField", "faxNoField", "registrationNoField", "Address", "ShahrCode", "EdareKolCode", "UserName", "SabteNam", "MoadyName", "Tabeiat", "MobileNo" };
-                    string[] chdatatype5 = { "System.Int32", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Decimal", "System.Byte", "System.String", "System.Byte", "System.String", "System.Byte", "System.String" };
-                    chField = chfield5;
-                    chtype = chdatatype5;
+                    chField = new string[] { "ID", "companyNameField", "oldEconomicNoField", "newEconomicNoField", "nationalCodeField", "taxPayerTypeField", "postalCodeField", "telCodeField", "telNoField", "faxNoField", "registrationNoField", "Address", "ShahrCode", "EdareKolCode", "UserName", "SabteNam", "MoadyName", "Tabeiat", "MobileNo" };
+                    chtype = new string[] { "System.Int32", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.Decimal", "System.Byte", "System.String", "System.Byte", "System.String", "System.Byte", "System.String" };
                     break;
                 case "zone":
-                    string[] chfield6 = { "ShahrCode", "Shahr", "Ostan", "OstanCode" };
-                    string[] chdatatype6 = { "System.Decimal", "System.String", "System.String", "System.Int32" };
-                    chField = chfield6;
-                    chtype = chdatatype6;
+                    chField = new string[] { "ShahrCode", "Shahr", "Ostan", "OstanCode" };
+                    chtype = new string[] { "System.Decimal", "System.String", "System.String", "System.Int32" };
                     break;
                 case "edarekol":
-                    string[] chfield7 = { "EdareKolCode", "EdareKolName", "OstanCode" };
-                    string[] chdatatype7 = { "System.Byte", "System.String", "System.Int32" };
-                    chField = chfield7;
-                    chtype = chdatatype7;
+                    chField = new string[] { "EdareKolCode", "EdareKolName", "OstanCode" };
+                    chtype = new string[] { "System.Byte", "System.String", "System.Int32" };
                     break;
                 default:
                     break;
@@ -1807,18 +1772,14 @@ namespace CompressData.MyClass
 
             string headstyle = " align=center style='border: thin double gray ;background-color: #B8EDED ; width:170px'";
             string bodystyle = " align=center dir=rtl style='border: thin double gray ;background-color: white;padding: 2px ;border-spacing:5px;width:170px'";
-            // OleconTaxpayer and connection2 refer to the same object. Each is closed if open and
-            // then reopened, so the connection starts from a fresh open.
+            // The connection is closed if open and then reopened, so it starts from a fresh open.
             if (OleconTaxpayer.State == ConnectionState.Open) OleconTaxpayer.Close();
             OleconTaxpayer.Open();
-            if (connection2.State == ConnectionState.Open) connection2.Close();
-            connection2.Open();
             System.Data.OleDb.OleDbCommand cmd;
             cmd = new System.Data.OleDb.OleDbCommand();
             cmd.Connection = OleconTaxpayer;
-            DataTable tables = new DataTable();
             object[] ColumnRestrictions = null;
-            tables = connection2.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, ColumnRestrictions);
+            DataTable tables = OleconTaxpayer.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, ColumnRestrictions);
             int tableFound = 0;
             int fc = 0;
             for (; fc < tables.Rows.Count; fc++)
@@ -1853,15 +1814,15 @@ namespace CompressData.MyClass
                 {
                     sql = "SELECT [" + f + "] FROM [" + tablename + "]";
                     cmd.CommandText = sql;
-                    OleDbCommand cmd_c = new OleDbCommand(sql, connection2);
-                    OleDbDataReader datareader3 = null;
+                    OleDbCommand cmd_c = new OleDbCommand(sql, OleconTaxpayer);
+                    OleDbDataReader datareader = null;
 
                     try
                     {
                         // SchemaOnly returns only the column metadata. Row 0's DataType is the runtime
                         // type of the selected column.
-                        datareader3 = cmd.ExecuteReader(CommandBehavior.SchemaOnly);
-                        DataTable myTable = datareader3.GetSchemaTable();
+                        datareader = cmd.ExecuteReader(CommandBehavior.SchemaOnly);
+                        DataTable myTable = datareader.GetSchemaTable();
                         DataColumn cname = myTable.Columns["ColumnName"];
                         DataColumn ftype = myTable.Columns["DataType"];
                         // A missing column makes the schema read or this command throw. The catch
@@ -1913,12 +1874,11 @@ namespace CompressData.MyClass
                         ErrorStrings += "</tr>";
                     }
 
-                    if (datareader3 != null) datareader3.Close();
+                    if (datareader != null) datareader.Close();
                     
                     fc++;
                 }
             }
-            connection2.Close();
             OleconTaxpayer.Close();
             // The table is closed only when something was reported. An empty string means the
             // structure matched.
@@ -2312,10 +2272,9 @@ namespace CompressData.MyClass
         public static string FormatShamsi(string PersianDate)
         {
             int n;
-            string rst="";
             if (PersianDate.Trim().Length > 10)
-                return rst = "false";
-            else if (PersianDate.Contains(" ") || PersianDate.Contains("-") || PersianDate.Contains("_") || PersianDate.Contains("\\") || !int.TryParse(PersianDate.Replace("/", ""),out n)) return rst="false";
+                return "false";
+            else if (PersianDate.Contains(" ") || PersianDate.Contains("-") || PersianDate.Contains("_") || PersianDate.Contains("\\") || !int.TryParse(PersianDate.Replace("/", ""),out n)) return "false";
             else
             {
                 PersianDate = PersianDate.Replace("-", "/");
@@ -2324,40 +2283,36 @@ namespace CompressData.MyClass
                 if (PersianDate.IndexOf("/") > 0)
                     ar = PersianDate.Split('/');
                 else
-                    return rst="false";
+                    return "false";
 
                 int year;
                 if ((ar[0] != null) && (ar[0] != "") && (ar[0] != " "))
                     int.TryParse(ar[0], out year);
                 else
-                    return rst="false";
+                    return "false";
 
                 int month;
                 if ((ar[1] != null) && (ar[1] != "") && (ar[1] != " "))
                     int.TryParse(ar[1], out month);
                 else
-                    return rst="false";
+                    return "false";
 
                 int day;
                 if ((ar[2] != null) && (ar[2] != "") && (ar[2] != " "))
                     int.TryParse(ar[2], out day);
                 else
-                    return rst="false";
+                    return "false";
 
                 // Applies the same year, month and leap-day limits as FormatPersianDate.
                 if (year > 1450 || year < 1200 || month < 1 || month > 12 || day > 31 || day < 1)
-                    return rst="false";
+                    return "false";
                 else if (month <= 12 && month > 6 && day > 30)
-                    return rst="false";
+                    return "false";
                 else if (month == 12 && day >= 30 && (year - 1303) % 4 != 0)
-                    return rst="false";
+                    return "false";
                 else
                 {
-                    string r = "";
-
-                    string result = year.ToString() + @"/" + month.ToString().PadLeft(2, '0') + @"/" + day.ToString().PadLeft(2, '0');
-                    r = result;
-                    return result;
+                    return year.ToString() + @"/" + month.ToString().PadLeft(2, '0') + @"/" + day.ToString().PadLeft(2, '0');
                 }
             }
         }
