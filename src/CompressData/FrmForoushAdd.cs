@@ -28,8 +28,8 @@ namespace CompressData
 
         private void BtnGoClick(object sender, EventArgs e)
         {
-            bool flag;
-            bool flag2;
+            bool inFullYear;
+            bool inFullSession;
             if (!this._inFull)
             {
                 if (this.txtSession.SelectedIndex == -1)
@@ -79,7 +79,7 @@ namespace CompressData
                 }
                 try
                 {
-                    flag = FullMethod.CheckYear(Convert.ToInt32(this.txtYear.Text.Trim()));
+                    inFullYear = FullMethod.CheckYear(Convert.ToInt32(this.txtYear.Text.Trim()));
                 }
                 catch (Exception)
                 {
@@ -88,19 +88,19 @@ namespace CompressData
                 }
                 try
                 {
-                    flag2 = FullMethod.CheckSeason(Convert.ToInt32(this.txtSession.SelectedIndex) + 1);
+                    inFullSession = FullMethod.CheckSeason(this.txtSession.SelectedIndex + 1);
                 }
                 catch (Exception)
                 {
                     MessageBox.Show("فصل اشتباه وارد شده است  ", "خطا", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
-                if (!flag2)
+                if (!inFullSession)
                 {
                     MessageBox.Show("فصل اشتباه وارد شده است  ", "خطا", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
-                if (!flag)
+                if (!inFullYear)
                 {
                     MessageBox.Show("سال اشتباه وارد شده است  ", "خطا", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
@@ -166,41 +166,41 @@ namespace CompressData
             this.txtSession = new ComboBox();
             base.SuspendLayout();
             this.label2.AutoSize = true;
-            this.label2.Location = new Point(0xf1, 70);
+            this.label2.Location = new Point(241, 70);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x2b, 14);
+            this.label2.Size = new Size(43, 14);
             this.label2.TabIndex = 9;
             this.label2.Text = "سال : ";
             this.label1.AutoSize = true;
-            this.label1.Location = new Point(0xf1, 0x18);
+            this.label1.Location = new Point(241, 24);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x2a, 14);
+            this.label1.Size = new Size(42, 14);
             this.label1.TabIndex = 8;
             this.label1.Text = "فصل : ";
             this.btnGo.BackColor = SystemColors.ButtonFace;
-            this.btnGo.Location = new Point(0x6f, 0x71);
+            this.btnGo.Location = new Point(111, 113);
             this.btnGo.Name = "btnGo";
-            this.btnGo.Size = new Size(0x6f, 0x17);
+            this.btnGo.Size = new Size(111, 23);
             this.btnGo.TabIndex = 2;
             this.btnGo.Text = "تایید و ادامه";
             this.btnGo.UseVisualStyleBackColor = false;
             this.btnGo.Click += new EventHandler(this.BtnGoClick);
-            this.txtYear.Location = new Point(0x2e, 0x43);
+            this.txtYear.Location = new Point(46, 67);
             this.txtYear.MaxLength = 4;
             this.txtYear.Name = "txtYear";
-            this.txtYear.Size = new Size(0xa7, 0x16);
+            this.txtYear.Size = new Size(167, 22);
             this.txtYear.TabIndex = 1;
             this.txtSession.FormattingEnabled = true;
             this.txtSession.Items.AddRange(new object[] { "بهار", "تابستان", "پاییز", "زمستان" });
-            this.txtSession.Location = new Point(0x2e, 0x15);
+            this.txtSession.Location = new Point(46, 21);
             this.txtSession.Name = "txtSession";
-            this.txtSession.Size = new Size(0xa7, 0x16);
+            this.txtSession.Size = new Size(167, 22);
             this.txtSession.TabIndex = 0;
             base.AutoScaleDimensions = new SizeF(7f, 14f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.LightSteelBlue;
             base.BackgroundImageLayout = ImageLayout.Stretch;
-            base.ClientSize = new Size(0x14b, 0x9d);
+            base.ClientSize = new Size(331, 157);
             base.Controls.Add(this.txtSession);
             base.Controls.Add(this.label2);
             base.Controls.Add(this.label1);

@@ -123,11 +123,11 @@ namespace CompressData
                     MessageBox.Show("سال وارد نشده است  ", "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                bool inFullSesion;
+                bool inFullSession;
                 try
                 {
                     // The combo index is 0-based and CheckSeason is given the 1-based season code.
-                    inFullSesion = FullMethod.CheckSeason(Convert.ToInt32(txtSession.SelectedIndex) + 1);
+                    inFullSession = FullMethod.CheckSeason(txtSession.SelectedIndex + 1);
                 }
                 catch (Exception)
                 {
@@ -136,7 +136,7 @@ namespace CompressData
                 }
                 // The season result is reported before the year result, so when both fail the user
                 // sees only the season message.
-                if (inFullSesion == false)
+                if (inFullSession == false)
                 {
                     MessageBox.Show("فصل اشتباه وارد شده است  ", "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

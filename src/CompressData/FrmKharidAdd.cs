@@ -126,12 +126,12 @@ namespace CompressData
                     MessageBox.Show("سال وارد نشده است  ", "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                bool inFullSesion;
+                bool inFullSession;
                 try
                 {
                     // The combo index is 0-based and CheckSeason is given the 1-based season code,
                     // so the third item is passed as 3.
-                    inFullSesion = FullMethod.CheckSeason(Convert.ToInt32(txtSession.SelectedIndex) + 1);
+                    inFullSession = FullMethod.CheckSeason(txtSession.SelectedIndex + 1);
                 }
                 catch (Exception)
                 {
@@ -140,7 +140,7 @@ namespace CompressData
                 }
                 // The season result is reported before the year result, so when both fail the user
                 // sees only the season message.
-                if (inFullSesion == false)
+                if (inFullSession == false)
                 {
                     MessageBox.Show("فصل اشتباه وارد شده است  ", "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
