@@ -23,12 +23,12 @@ namespace CompressData
         public static DataTable ForushData2 = new DataTable();
         private DataAccess _dataAccess;
         public int tpCall = 0;
-        bool hd = false;
+        bool _flagExit = false;
 
         public bool FlagExit
         {
-            get { return hd; }
-            set { hd = value; }
+            get { return _flagExit; }
+            set { _flagExit = value; }
         }
         #endregion
         #region Constructor
@@ -74,22 +74,21 @@ namespace CompressData
         {
             try
             {
-                short haValue = 0;
-                short fValue = 0;
-                bool flag = false;
-                var tblSaleInfo = new DataTable();
-                tblSaleInfo = Foroush();
+                short sal = 0;
+                short fasl = 0;
+                bool dorost = false;
+                var tblSaleInfo = Foroush();
                 if (tblSaleInfo.Rows.Count > 0)
                 {
                     // Year and season come from the first Foroush row only. Unparsable or
-                    // out-of-range values leave flag false, which stops the check with a message.
-                    if (short.TryParse(tblSaleInfo.Rows[0]["HCYearCode"].ToString(), out haValue) &&
-                        short.TryParse(tblSaleInfo.Rows[0]["HCFaslTypeCode"].ToString(), out fValue))
-                        if (FullMethod.CheckYear(haValue) && FullMethod.CheckSeason(fValue))
+                    // out-of-range values leave dorost false, which stops the check with a message.
+                    if (short.TryParse(tblSaleInfo.Rows[0]["HCYearCode"].ToString(), out sal) &&
+                        short.TryParse(tblSaleInfo.Rows[0]["HCFaslTypeCode"].ToString(), out fasl))
+                        if (FullMethod.CheckYear(sal) && FullMethod.CheckSeason(fasl))
                         {
 
-                            flag = true;
-                            string err = FullMethod.checkSalFasl_ver95(haValue.ToString());
+                            dorost = true;
+                            string err = FullMethod.checkSalFasl_ver95(sal.ToString());
                             if (err != "")
                             {
                                 MessageBox.Show(err, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -99,7 +98,7 @@ namespace CompressData
                         }
 
                 }
-                if (!flag)
+                if (!dorost)
                 {
                     MessageBox.Show("اطلاعات مربوط به سال و فصل فروش کامل نیست", "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     pnlCommand.Enabled = true;
@@ -130,12 +129,11 @@ namespace CompressData
                 #endregion
                 foreach (DataRow row in details.Rows)
                 {
-                    // _sarjam holds HCKharidarType1Code and _k__ holds HCKharidarTypeCode. A
-                    // failed parse leaves either at 0, which matches none of the 1, 2 or 3 cases
-                    // below.
-                    short _sarjam, _k__; _sarjam = _k__ = 0;
-                    short.TryParse(row["HCKharidarType1Code"].ToString(), out _sarjam);
-                    short.TryParse(row["HCKharidarTypeCode"].ToString(), out _k__);
+                    // A failed parse leaves either code at 0, which matches none of the 1, 2 or 3
+                    // cases below.
+                    short kharidarType1, kharidarType; kharidarType1 = kharidarType = 0;
+                    short.TryParse(row["HCKharidarType1Code"].ToString(), out kharidarType1);
+                    short.TryParse(row["HCKharidarTypeCode"].ToString(), out kharidarType);
 
                     var err = String.Empty;
                     var msg = String.Empty;
@@ -165,7 +163,7 @@ namespace CompressData
                         // HCKharidarType1Code is 1. Every buyer identity field must then be blank
                         // and location and Hozeh are stored as 0; a value present in any of them
                         // is reported as an error rather than stored.
-                        if (Convert.ToBoolean(row["Sarjam"]) || _sarjam == 1)
+                        if (Convert.ToBoolean(row["Sarjam"]) || kharidarType1 == 1)
                         {
                             #region Sarjam
                             // Sarjam set with a type code other than 0, or type code 1 with Sarjam
@@ -178,7 +176,7 @@ namespace CompressData
                                 if (Convert.ToBoolean(row["Sarjam"])) err += "سرجمع یا نوع خریدار نامعتبر است,";
 
 
-                            savedRow.HCKharidarType1Code = _sarjam;
+                            savedRow.HCKharidarType1Code = kharidarType1;
                             savedRow.Sarjam = Convert.ToBoolean(row["Sarjam"]);
                             savedRow.HCKharidarTypeCode = 0;
 
@@ -243,7 +241,7 @@ namespace CompressData
 
                             // The first name is checked only for buyer type 1; for other types it
                             // is neither checked nor stored.
-                            if (_k__ == 1)
+                            if (kharidarType == 1)
                             {
                                 msg = FullMethod.checkFirstName(row["KharidarName"].ToString());
                                 if (msg == String.Empty) savedRow.KharidarName = row["KharidarName"].ToString();
@@ -256,9 +254,9 @@ namespace CompressData
                             // and season keeps it true, so the checks inside the next block run
                             // only for those three seasons.
                             var regulationFlag = true;
-                            if (haValue == 1391)
+                            if (sal == 1391)
                             {
-                                switch (fValue)
+                                switch (fasl)
                                 {
                                     case 1:
                                     case 2:
@@ -279,13 +277,13 @@ namespace CompressData
                                 // foreign-number check; other types are passed over.
                                 if (row["KharidarNationalCode"].ToString().Trim() != String.Empty)
                                 {
-                                    if (_sarjam == 2)
+                                    if (kharidarType1 == 2)
                                     {
                                         msg = FullMethod.checkCodeMeli(row["KharidarNationalCode"].ToString().Trim(), row["HCKharidarTypeCode"].ToString());
                                         if (msg == String.Empty) savedRow.KharidarNationalCode = row["KharidarNationalCode"].ToString().Trim();
                                         else err += msg + ",";
                                     }
-                                    if (_sarjam == 3)
+                                    if (kharidarType1 == 3)
                                     {
                                         if (FullMethod.VerifyPCode(row["KharidarNationalCode"].ToString().Trim()))
                                             savedRow.KharidarNationalCode = row["KharidarNationalCode"].ToString().Trim();
@@ -300,7 +298,7 @@ namespace CompressData
                                     // reaches checkEconomicNo as 0 and type 2 as 1. A blank or
                                     // non-numeric type code reaches it as -1 and is reported.
                                     msg = FullMethod.checkEconomicNo(row["KharidarEconomicNO"].ToString().Trim(),
-                                           _k__ - 1, row["KharidarLastNameSherkatName"].ToString());
+                                           kharidarType - 1, row["KharidarLastNameSherkatName"].ToString());
                                     if (msg == String.Empty) savedRow.KharidarEconomicNO = row["KharidarEconomicNO"].ToString().Trim();
                                     else err += msg + ",";
 
@@ -311,8 +309,8 @@ namespace CompressData
                             // From year 1392 on, or in season 4 of any year, a row that is not
                             // type 3 must carry a national code or an economic number; with both
                             // blank the row fails here and neither is checked further.
-                            if ((haValue >= 1392 || fValue == 4) && (row["KharidarNationalCode"].ToString().Trim() == string.Empty && row["KharidarEconomicNO"].ToString().Trim() == string.Empty)
-                                && _sarjam != 3)
+                            if ((sal >= 1392 || fasl == 4) && (row["KharidarNationalCode"].ToString().Trim() == string.Empty && row["KharidarEconomicNO"].ToString().Trim() == string.Empty)
+                                && kharidarType1 != 3)
                             {
                                 err += "کد/شناسه ملی و کد اقتصادی نامعتبر است,";
                             }
@@ -325,10 +323,10 @@ namespace CompressData
                                 {
                                     // Type 3 national codes were handled only in the earlier
                                     // block, so nothing is checked here for them.
-                                    if (_sarjam == 3)
+                                    if (kharidarType1 == 3)
                                     {
                                     }
-                                    else if (haValue >= 1392 || fValue == 4)
+                                    else if (sal >= 1392 || fasl == 4)
                                     {
                                         msg = FullMethod.checkCodeMeli(row["KharidarNationalCode"].ToString().Trim(),
                                         row["HCKharidarTypeCode"].ToString());
@@ -344,12 +342,12 @@ namespace CompressData
                                     // The foreign-number check runs first and the regular check
                                     // may run after it; a row can collect two messages for the
                                     // same economic number, and only a value passing both is kept.
-                                    msg = FullMethod.checkEconomicNo_Khareji(row["KharidarEconomicNO"].ToString().Trim(), (_sarjam == 3));
+                                    msg = FullMethod.checkEconomicNo_Khareji(row["KharidarEconomicNO"].ToString().Trim(), (kharidarType1 == 3));
                                     if (msg == String.Empty) savedRow.KharidarEconomicNO = row["KharidarEconomicNO"].ToString().Trim();
                                     else err += msg + ",";
-                                    if (haValue >= 1392 || fValue == 4)
+                                    if (sal >= 1392 || fasl == 4)
                                     {
-                                        msg = FullMethod.checkEconomicNo(row["KharidarEconomicNO"].ToString().Trim(), _k__ - 1, row["KharidarLastNameSherkatName"].ToString());
+                                        msg = FullMethod.checkEconomicNo(row["KharidarEconomicNO"].ToString().Trim(), kharidarType - 1, row["KharidarLastNameSherkatName"].ToString());
                                         if (msg == String.Empty) savedRow.KharidarEconomicNO = row["KharidarEconomicNO"].ToString().Trim();
                                         else err += msg + ",";
 
@@ -411,7 +409,7 @@ namespace CompressData
                                 // Only the first two characters of CityCode are passed. A CityCode
                                 // shorter than two characters makes Substring throw, and the outer
                                 // catch ends the whole check.
-                                msg = FullMethod.ShahrKharji("foroush", _sarjam, Convert.ToBoolean(row["Sarjam"]), (row["CityCode"].ToString().Substring(0, 2)), (row["StateCode"].ToString()));
+                                msg = FullMethod.ShahrKharji("foroush", kharidarType1, Convert.ToBoolean(row["Sarjam"]), (row["CityCode"].ToString().Substring(0, 2)), (row["StateCode"].ToString()));
                                 if (msg != String.Empty)
                                     err += msg + ",";
                             }
@@ -458,7 +456,7 @@ namespace CompressData
                             // The price rules depend on the sales year. Any exception from them is
                             // turned into one row error so that a single bad price does not stop
                             // the loop.
-                            var mainPart = new CompressDataNew.MyClass.ForoushPriceRules(haValue).SetPrice(
+                            var mainPart = new CompressDataNew.MyClass.ForoushPriceRules(sal).SetPrice(
                                 row["Price"].ToString().Trim(), "", "");
                             var result = mainPart.Validate();
                             if (!String.IsNullOrEmpty(result))
@@ -474,16 +472,16 @@ namespace CompressData
 
                         // These two forbidden-code checks run for every row, Sarjam or not, and
                         // return null when the value is allowed.
-                        var nu = FullMethod.CheckForbiddenNationalCode(row["KharidarNationalCode"].ToString().Trim());
-                        if (nu != null)
+                        var forbidden = FullMethod.CheckForbiddenNationalCode(row["KharidarNationalCode"].ToString().Trim());
+                        if (forbidden != null)
                         {
-                            err += nu + ",";
+                            err += forbidden + ",";
                         }
 
-                        nu = FullMethod.CheckForbiddenEconomic(row["KharidarEconomicNO"].ToString().Trim());
-                        if (nu != null)
+                        forbidden = FullMethod.CheckForbiddenEconomic(row["KharidarEconomicNO"].ToString().Trim());
+                        if (forbidden != null)
                         {
-                            err += nu + ",";
+                            err += forbidden + ",";
                         }
                         #endregion
                         // Rows without errors are not collected anywhere; only failing rows reach
@@ -495,7 +493,7 @@ namespace CompressData
                         {
 
                             #region Add to ListForoushDetailError
-                            var row1 = new ForoushDetailError
+                            var errorRow = new ForoushDetailError
                             {
                                 DecError = err,
                                 KharidarName = row["KharidarName"],
@@ -503,7 +501,7 @@ namespace CompressData
                                 KharidarAddress = row["KharidarAddress"],
                                 Price = row["Price"]             
                             };
-                            Global.ListForoushDetailError.Add(row1);
+                            Global.ListForoushDetailError.Add(errorRow);
                             #endregion
                         }
                     }
@@ -568,8 +566,7 @@ namespace CompressData
             Security._AAB = 0;
             Security._AB = 0;
             Security._MMB = 0;
-            var tblSaleInfo = new DataTable();
-            tblSaleInfo = Foroush();
+            var tblSaleInfo = Foroush();
             // With no Foroush row, _Sal and _FaslYaMah stay empty; the export file name uses them.
             if (tblSaleInfo.Rows.Count > 0)
             {
@@ -601,11 +598,11 @@ namespace CompressData
             Global.ListForoushDetail = new List<ForoushDetail>();
             dgv.DataSource = null;
             _dataAccess = new DataAccess();
-            string _wh = "";
+            string filter = "";
             // tpCall 2 checks only unsent rows. ForushData2 always holds every row, so an empty
             // result can be told apart as "no data" or "already sent".
-            if (this.tpCall == 2) _wh = " where IsSent = false "; else _wh = "";
-            _dataAccess.Createcommand(@"select * from Foroush_Detail " + _wh);
+            if (this.tpCall == 2) filter = " where IsSent = false "; else filter = "";
+            _dataAccess.Createcommand(@"select * from Foroush_Detail " + filter);
             ForushData = _dataAccess.ExecuteDataTable();
 
             _dataAccess.Createcommand(@"select * from Foroush_Detail");
@@ -638,26 +635,21 @@ namespace CompressData
         {
             _dataAccess = new DataAccess();
             _dataAccess.Createcommand(@"select * from Foroush_Detail");
-            DataTable tblHzroojForoush = new DataTable();
-            tblHzroojForoush = _dataAccess.ExecuteDataTable();
-            return tblHzroojForoush.Rows.Count;
+            return _dataAccess.ExecuteDataTable().Rows.Count;
         }
 
         public int Tedad_Sent()
         {
             _dataAccess = new DataAccess();
             _dataAccess.Createcommand(@"select * from Foroush_Detail where isSent = True");
-            DataTable tblHzroojForoush = new DataTable();
-            tblHzroojForoush = _dataAccess.ExecuteDataTable();
-            return tblHzroojForoush.Rows.Count;
+            return _dataAccess.ExecuteDataTable().Rows.Count;
         }
 
         public DataTable Foroush()
         {
             _dataAccess = new DataAccess();
             _dataAccess.Createcommand(@"select * from Foroush");
-            DataTable tblForoush = new DataTable();
-            return tblForoush = _dataAccess.ExecuteDataTable();
+            return _dataAccess.ExecuteDataTable();
 
         }
 
