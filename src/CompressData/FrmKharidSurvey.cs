@@ -72,7 +72,7 @@ namespace CompressData
             CancelBarresi.Enabled = true;
             FullMethod.Cancel = false;
             pnlCommand.Enabled = false;
-            SetDataKLharidDetailToGrid();
+            SetDataKharidDetailToGrid();
             // The control totals are recorded after validation, whatever its outcome.
             setSecurity();
         }
@@ -83,33 +83,32 @@ namespace CompressData
         /// </summary>
         public void SetDataKharidDetailToList()
         {
-            short SalFasl, fa;
-            bool bbb;
+            short sal, fasl;
+            bool dorost;
             DataTable dt;
 
             try
             {
                 #region Check Salfasl exced
 
-                SalFasl = 0;
-                fa = 0;
-                bbb = false;
-                DataTable kD_all = new DataTable();
-                kD_all = Kharid();
+                sal = 0;
+                fasl = 0;
+                dorost = false;
+                DataTable kD_all = Kharid();
                 if (kD_all.Rows.Count > 0)
                 {
                     // The year and season are read only from the first row of the Kharid table. If
-                    // that table is empty, or either value fails to parse or check, bbb stays
+                    // that table is empty, or either value fails to parse or check, dorost stays
                     // false and the whole validation stops with the incomplete year/season
                     // message.
-                    if (short.TryParse(kD_all.Rows[0]["HCYearCode"].ToString(), out SalFasl) && short.TryParse(kD_all.Rows[0]["HCFaslTypeCode"].ToString(), out fa))
-                        if (FullMethod.CheckYear(SalFasl) && FullMethod.CheckSeason(fa))
+                    if (short.TryParse(kD_all.Rows[0]["HCYearCode"].ToString(), out sal) && short.TryParse(kD_all.Rows[0]["HCFaslTypeCode"].ToString(), out fasl))
+                        if (FullMethod.CheckYear(sal) && FullMethod.CheckSeason(fasl))
                         {
-                            bbb = true;
+                            dorost = true;
 
                             // A non-empty message from checkSalFasl_ver95 stops the validation
                             // before any detail row is read.
-                            string msgSalfasl = FullMethod.checkSalFasl_ver95(SalFasl.ToString());
+                            string msgSalfasl = FullMethod.checkSalFasl_ver95(sal.ToString());
                             if (msgSalfasl != "")
                             {
                                 System.Windows.Forms.MessageBox.Show(msgSalfasl, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -119,7 +118,7 @@ namespace CompressData
                         }
                 }
 
-                if (!bbb)
+                if (!dorost)
                 {
                     System.Windows.Forms.MessageBox.Show("اطلاعات مربوط به سال و فصل خرید کامل نیست", "خطا", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     pnlCommand.Enabled = true;
@@ -127,7 +126,7 @@ namespace CompressData
                 }
                 #endregion
 
-                // dt is the static table that SetDataKLharidDetailToGrid fills just before this
+                // dt is the static table that SetDataKharidDetailToGrid fills just before this
                 // method is called. When tpCall is 2 it holds only unsent rows, otherwise it holds
                 // every Kharid_Detail row.
                 dt = dataKharid;
@@ -158,8 +157,8 @@ namespace CompressData
                     // including the one that may throw.
                     progressBar1.PerformStep();
                     label2.Text = progressBar1.Value.ToString();
-                    string flagDec = string.Empty;
-                    string checkingName;
+                    string err = string.Empty;
+                    string msg;
 
                     KharidDetail kd = new KharidDetail();
 
@@ -169,7 +168,7 @@ namespace CompressData
                     if (checkRadif == string.Empty)
                         kd.Radiff = (int?)dr["Radif"];
                     else
-                        flagDec = flagDec + checkRadif + ",";
+                        err = err + checkRadif + ",";
 
                     kd.IsHagholAmalKari = dr["IsHagholAmalKari"].ToString().ToLower() == "true";
 
@@ -186,7 +185,7 @@ namespace CompressData
                         if (dr["KalaKhadamatName"].ToString().Trim() == string.Empty)
                             kd.KalaKhadamatName = "";
                         else
-                            flagDec = flagDec + "نام کالا یا خدمات نامعتبر است,";
+                            err = err + "نام کالا یا خدمات نامعتبر است,";
 
 
                         #region CheckCode Kala
@@ -202,7 +201,7 @@ namespace CompressData
                         if (dr["ForoushandeAddress"].ToString().Trim() == string.Empty)
                             kd.ForoushandeAddress = "";
                         else
-                            flagDec = flagDec + "آدرس نامعتبر است,";
+                            err = err + "آدرس نامعتبر است,";
 
 
                         if (dr["ForoushandeLastNameSherkatName"].ToString().Trim() == string.Empty)
@@ -210,39 +209,39 @@ namespace CompressData
                         else if (dr["ForoushandeLastNameSherkatName"].ToString().Trim() == "سرجمع")
                             kd.ForoushandeName = dr["ForoushandeLastNameSherkatName"].ToString();
                         else
-                            flagDec = flagDec + "نام طرف دوم معامله نامعتبر است,";
+                            err = err + "نام طرف دوم معامله نامعتبر است,";
 
                         // This overwrites the name stored by the last-name check above, so the two
                         // empty/marker tests stay independent and each can add its own message.
                         if (dr["ForoushandeName"].ToString().Trim() == string.Empty)
                             kd.ForoushandeName = dr["ForoushandeName"].ToString();
                         else
-                            flagDec = flagDec + "نام طرف دوم معامله نامعتبر است,";
+                            err = err + "نام طرف دوم معامله نامعتبر است,";
 
                         if (dr["ForoushandeNationalCode"].ToString().Trim() == string.Empty)
                             kd.ForoushandeNationalCode = "";
                         else
-                            flagDec = flagDec + "شناسه/کدملی نامعتبر است,";
+                            err = err + "شناسه/کدملی نامعتبر است,";
 
                         if (dr["ForoushandeEconomicNO"].ToString().Trim() == string.Empty)
                             kd.ForoushandeEconomicNO = "";
                         else
-                            flagDec = flagDec + "کداقتصادی نامعتبر است,";
+                            err = err + "کداقتصادی نامعتبر است,";
 
                         if (dr["ForoushandePostCode"].ToString().Trim() == string.Empty)
                             kd.ForoushandePostCode = "";
                         else
-                            flagDec = flagDec + "کدپستی نامعتبر است,";
+                            err = err + "کدپستی نامعتبر است,";
 
                         if (dr["ForoushandePerCityCode"].ToString().Trim() == string.Empty)
                             kd.ForoushandePerCityCode = "";
                         else
-                            flagDec = flagDec + "پیش شماره تلفن نامعتبر است,";
+                            err = err + "پیش شماره تلفن نامعتبر است,";
 
                         if (dr["ForoushandeTell"].ToString().Trim() == string.Empty)
                             kd.ForoushandeTell = "";
                         else
-                            flagDec = flagDec + " شماره تلفن نامعتبر است,";
+                            err = err + " شماره تلفن نامعتبر است,";
 
                         kd.StateCode = 0;
                         kd.CityCode = 0;
@@ -250,23 +249,23 @@ namespace CompressData
                     }
                     else
                     {
-                        checkingName = FullMethod.HCForoushandeType1Code(dr["HCForoushandeType1Code"].ToString());
-                        if (checkingName == string.Empty)
+                        msg = FullMethod.HCForoushandeType1Code(dr["HCForoushandeType1Code"].ToString());
+                        if (msg == string.Empty)
                             kd.HCForoushandeType1Code = HCForoushandeType1Code;
                         else
-                            flagDec = flagDec + checkingName + ",";
+                            err = err + msg + ",";
 
-                        checkingName = FullMethod.HCForoushandeTypeCode(dr["HCForoushandeTypeCode"].ToString());
-                        if (checkingName == string.Empty)
+                        msg = FullMethod.HCForoushandeTypeCode(dr["HCForoushandeTypeCode"].ToString());
+                        if (msg == string.Empty)
                             kd.HCForoushandeTypeCode = int.Parse(dr["HCForoushandeTypeCode"].ToString());
                         else
-                            flagDec = flagDec + checkingName + ",";
+                            err = err + msg + ",";
 
-                        checkingName = FullMethod.KalaKhadamatName(dr["KalaKhadamatName"].ToString());
-                        if (checkingName == string.Empty)
+                        msg = FullMethod.KalaKhadamatName(dr["KalaKhadamatName"].ToString());
+                        if (msg == string.Empty)
                             kd.KalaKhadamatName = dr["KalaKhadamatName"].ToString();
                         else
-                            flagDec = flagDec + checkingName + ",";
+                            err = err + msg + ",";
 
                         if (dr["KalaCode"] != System.DBNull.Value)
                             if (!string.IsNullOrEmpty(dr["KalaCode"].ToString().Trim()))
@@ -276,40 +275,40 @@ namespace CompressData
                         if (checkingAddress == string.Empty)
                             kd.ForoushandeAddress = dr["ForoushandeAddress"].ToString();
                         else
-                            flagDec = flagDec + checkingAddress + ",";
+                            err = err + checkingAddress + ",";
 
-                        checkingName = FullMethod.checkLastName(dr["ForoushandeLastNameSherkatName"].ToString());
-                        if (checkingName == string.Empty)
+                        msg = FullMethod.checkLastName(dr["ForoushandeLastNameSherkatName"].ToString());
+                        if (msg == string.Empty)
                             kd.ForoushandeLastNameSherkatName = dr["ForoushandeLastNameSherkatName"].ToString();
                         else
-                            flagDec = flagDec + checkingName + ",";
+                            err = err + msg + ",";
 
                         // The first name is checked only for seller type 1. For other types it is
                         // not stored.
                         if (HCForoushandeTypeCode == 1)
                         {
-                            checkingName = FullMethod.checkFirstName(dr["ForoushandeName"].ToString());
-                            if (checkingName == string.Empty)
+                            msg = FullMethod.checkFirstName(dr["ForoushandeName"].ToString());
+                            if (msg == string.Empty)
                                 kd.ForoushandeName = dr["ForoushandeName"].ToString();
                             else
-                                flagDec = flagDec + checkingName + ",";
+                                err = err + msg + ",";
                         }
 
                         // This is the rule set for 1391 seasons 1 to 3. The national code is
                         // checked by the type1 value: 1 goes through checkCodeMeli and 2 through
                         // the foreign-person check. An empty national code or economic number is
                         // simply not checked here.
-                        if (SalFasl == 1391 && (fa == 1 || fa == 2 || fa == 3))
+                        if (sal == 1391 && (fasl == 1 || fasl == 2 || fasl == 3))
                         {
                             if (dr["ForoushandeNationalCode"].ToString().Trim() != string.Empty)
                             {
                                 if (HCForoushandeType1Code == 1)
                                 {
-                                    checkingName = FullMethod.checkCodeMeli(dr["ForoushandeNationalCode"].ToString().Trim(), dr["HCForoushandeTypeCode"].ToString());
-                                    if (checkingName == string.Empty)
+                                    msg = FullMethod.checkCodeMeli(dr["ForoushandeNationalCode"].ToString().Trim(), dr["HCForoushandeTypeCode"].ToString());
+                                    if (msg == string.Empty)
                                         kd.ForoushandeNationalCode = dr["ForoushandeNationalCode"].ToString().Trim();
                                     else
-                                        flagDec = flagDec + checkingName + ",";
+                                        err = err + msg + ",";
                                 }
 
                                 if (HCForoushandeType1Code == 2)
@@ -317,7 +316,7 @@ namespace CompressData
                                     if (FullMethod.VerifyPCode(dr["ForoushandeNationalCode"].ToString().Trim()))
                                         kd.ForoushandeNationalCode = dr["ForoushandeNationalCode"].ToString().Trim();
                                     else
-                                        flagDec = flagDec + "شماره اختصاصی شخص خارجی نامعتبر است,";
+                                        err = err + "شماره اختصاصی شخص خارجی نامعتبر است,";
                                 }
 
                             }
@@ -326,22 +325,22 @@ namespace CompressData
                             {
                                 // The economic number check gets the seller type code minus one.
                                 // For example, a type code of 2 is passed as 1.
-                                checkingName = FullMethod.checkEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeTypeCode - 1, dr["ForoushandeLastNameSherkatName"].ToString());
-                                if (checkingName == string.Empty)
+                                msg = FullMethod.checkEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeTypeCode - 1, dr["ForoushandeLastNameSherkatName"].ToString());
+                                if (msg == string.Empty)
                                     kd.ForoushandeEconomicNO = dr["ForoushandeEconomicNO"].ToString().Trim();
                                 else
-                                    flagDec = flagDec + checkingName + ",";
+                                    err = err + msg + ",";
                             }
                         }
 
                         // From 1392 on, and in season 4 of any year, a row must carry a national
-                        // code or an economic number. For example, SalFasl 1391 with fa 4 falls
-                        // under this rule, while 1391 with fa 2 does not. When both are empty,
+                        // code or an economic number. For example, sal 1391 with fasl 4 falls
+                        // under this rule, while 1391 with fasl 2 does not. When both are empty,
                         // this message is the only identity fault added and the else branch is
                         // skipped.
-                        if ((SalFasl >= 1392 || fa == 4) && (dr["ForoushandeNationalCode"].ToString().Trim() == string.Empty && dr["ForoushandeEconomicNO"].ToString().Trim() == string.Empty))
+                        if ((sal >= 1392 || fasl == 4) && (dr["ForoushandeNationalCode"].ToString().Trim() == string.Empty && dr["ForoushandeEconomicNO"].ToString().Trim() == string.Empty))
                         {
-                            flagDec += "کد/شناسه ملی و کد اقتصادی نامعتبر است";
+                            err += "کد/شناسه ملی و کد اقتصادی نامعتبر است";
                         }
 
                         else
@@ -355,20 +354,20 @@ namespace CompressData
                                     if (FullMethod.VerifyPCode(dr["ForoushandeNationalCode"].ToString().Trim()))
                                         kd.ForoushandeNationalCode = dr["ForoushandeNationalCode"].ToString().Trim();
                                     else
-                                        flagDec = flagDec + "شماره اختصاصی شخص خارجی نامعتبر است,";
+                                        err = err + "شماره اختصاصی شخص خارجی نامعتبر است,";
                                 }
                                 else
                                 {
                                     // checkCodeMeli runs only under the later rules. For 1391
                                     // seasons 1 to 3, a non-foreign national code has already been
                                     // checked in the block above.
-                                    if (SalFasl >= 1392 || fa == 4)
+                                    if (sal >= 1392 || fasl == 4)
                                     {
-                                        checkingName = FullMethod.checkCodeMeli(dr["ForoushandeNationalCode"].ToString().Trim(), dr["HCForoushandeTypeCode"].ToString());
-                                        if (checkingName == string.Empty)
+                                        msg = FullMethod.checkCodeMeli(dr["ForoushandeNationalCode"].ToString().Trim(), dr["HCForoushandeTypeCode"].ToString());
+                                        if (msg == string.Empty)
                                             kd.ForoushandeNationalCode = dr["ForoushandeNationalCode"].ToString().Trim();
                                         else
-                                            flagDec = flagDec + checkingName + ",";
+                                            err = err + msg + ",";
                                     }
                                 }
 
@@ -379,28 +378,28 @@ namespace CompressData
                                 // The foreign-aware check always runs on a non-empty economic
                                 // number. Under the later rules the general check runs as well, so
                                 // one value can add two messages.
-                                checkingName = FullMethod.checkEconomicNo_Khareji(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeType1Code == 2);
-                                if (checkingName == string.Empty)
+                                msg = FullMethod.checkEconomicNo_Khareji(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeType1Code == 2);
+                                if (msg == string.Empty)
                                     kd.ForoushandeEconomicNO = dr["ForoushandeEconomicNO"].ToString().Trim();
                                 else
-                                    flagDec = flagDec + checkingName + ",";
-                                if (SalFasl >= 1392 || fa == 4)
+                                    err = err + msg + ",";
+                                if (sal >= 1392 || fasl == 4)
                                 {
-                                    checkingName = FullMethod.checkEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeTypeCode - 1, dr["ForoushandeLastNameSherkatName"].ToString());
-                                    if (checkingName == string.Empty)
+                                    msg = FullMethod.checkEconomicNo(dr["ForoushandeEconomicNO"].ToString().Trim(), HCForoushandeTypeCode - 1, dr["ForoushandeLastNameSherkatName"].ToString());
+                                    if (msg == string.Empty)
                                         kd.ForoushandeEconomicNO = dr["ForoushandeEconomicNO"].ToString().Trim();
                                     else
-                                        flagDec = flagDec + checkingName + ",";
+                                        err = err + msg + ",";
                                 }
                             }
 
                         }
 
-                        checkingName = FullMethod.Check_PostCode(dr["ForoushandePostCode"].ToString());
-                        if (checkingName == string.Empty)
+                        msg = FullMethod.Check_PostCode(dr["ForoushandePostCode"].ToString());
+                        if (msg == string.Empty)
                             kd.ForoushandePostCode = dr["ForoushandePostCode"].ToString();
                         else
-                            flagDec = flagDec + checkingName + ",";
+                            err = err + msg + ",";
 
                         #region Set ForoushandePerCityCode & ForoushandeTell
                         // The area code is stored only when present, and no validity check is
@@ -414,11 +413,11 @@ namespace CompressData
                         // to tell.
                         if (dr["ForoushandeTell"] != System.DBNull.Value)
                         {
-                            checkingName = FullMethod.tell(dr["ForoushandeTell"].ToString());
-                            if (checkingName == string.Empty)
+                            msg = FullMethod.tell(dr["ForoushandeTell"].ToString());
+                            if (msg == string.Empty)
                                 kd.ForoushandeTell = (string)dr["ForoushandeTell"];
                             else
-                                flagDec = flagDec + checkingName + ",";
+                                err = err + msg + ",";
                         }
                         #endregion
                         #endregion
@@ -429,8 +428,8 @@ namespace CompressData
                         // invalid state therefore still yields a city message from CityCode, but
                         // never a ShahrKharji message.
                         bool flagStateCode;
-                        checkingName = FullMethod.StateCode(dr["StateCode"].ToString());
-                        if (checkingName == string.Empty)
+                        msg = FullMethod.StateCode(dr["StateCode"].ToString());
+                        if (msg == string.Empty)
                         {
                             kd.StateCode = Convert.ToInt16(dr["StateCode"]);
                             flagStateCode = true;
@@ -438,13 +437,13 @@ namespace CompressData
 
                         else
                         {
-                            flagDec = flagDec + checkingName + ",";
+                            err = err + msg + ",";
                             flagStateCode = false;
                         }
 
                         bool flagCityCode;
-                        checkingName = FullMethod.CityCode(dr["CityCode"].ToString(), flagStateCode);
-                        if (checkingName == string.Empty)
+                        msg = FullMethod.CityCode(dr["CityCode"].ToString(), flagStateCode);
+                        if (msg == string.Empty)
                         {
                             kd.CityCode = (int)dr["CityCode"];
                             flagCityCode = true;
@@ -452,7 +451,7 @@ namespace CompressData
 
                         else
                         {
-                            flagDec = flagDec + checkingName + ",";
+                            err = err + msg + ",";
                             flagCityCode = false;
                         }
 
@@ -461,9 +460,9 @@ namespace CompressData
                             // Only the first two characters of the city code are compared against
                             // the state. Because both flags must be true to reach this point, the
                             // city code has passed CityCode.
-                            checkingName = FullMethod.ShahrKharji("kharid", HCForoushandeType1Code, Convert.ToBoolean(dr["Sarjam"]), dr["CityCode"].ToString().Substring(0, 2), dr["StateCode"].ToString());
-                            if (checkingName != string.Empty)
-                                flagDec = flagDec + checkingName + ",";
+                            msg = FullMethod.ShahrKharji("kharid", HCForoushandeType1Code, Convert.ToBoolean(dr["Sarjam"]), dr["CityCode"].ToString().Substring(0, 2), dr["StateCode"].ToString());
+                            if (msg != string.Empty)
+                                err = err + msg + ",";
                         }
 
 
@@ -471,17 +470,17 @@ namespace CompressData
                         // Hoze returns either an area code as text or a message containing the
                         // word اشتباه. Anything without that word is parsed as an integer, so a
                         // different message format would throw here and land in the outer catch.
-                        checkingName = FullMethod.Hoze(dr["Radif"].ToString(), flagStateCode, flagCityCode, dr["CityCode"].ToString(), dr["StateCode"].ToString(), "Kharid_Detail", "ForoushandeHozeh");
+                        msg = FullMethod.Hoze(dr["Radif"].ToString(), flagStateCode, flagCityCode, dr["CityCode"].ToString(), dr["StateCode"].ToString(), "Kharid_Detail", "ForoushandeHozeh");
 
 
-                        if (checkingName.Contains("اشتباه"))
+                        if (msg.Contains("اشتباه"))
                         {
-                            flagDec = flagDec + checkingName + ",";
+                            err = err + msg + ",";
                             kd.ForoushandeHozeh = null;
                         }
                         else
                         {
-                            kd.ForoushandeHozeh = int.Parse(checkingName);
+                            kd.ForoushandeHozeh = int.Parse(msg);
                         }
 
                         #endregion
@@ -491,37 +490,37 @@ namespace CompressData
 
                     // The boolean casts for these two fields rely on their checks having passed. A
                     // non-boolean cell would otherwise throw and end the whole pass.
-                    checkingName = FullMethod.BargashtType(dr["BargashtType"].ToString());
-                    if (checkingName == string.Empty)
+                    msg = FullMethod.BargashtType(dr["BargashtType"].ToString());
+                    if (msg == string.Empty)
                         kd.BargashtType = (bool)dr["BargashtType"];
                     else
-                        flagDec = flagDec + checkingName + ",";
+                        err = err + msg + ",";
 
-                    checkingName = FullMethod.TakhfifType(dr["Takhfif"].ToString());
-                    if (checkingName == string.Empty)
+                    msg = FullMethod.TakhfifType(dr["Takhfif"].ToString());
+                    if (msg == string.Empty)
                         kd.Takhfif = (bool)dr["Takhfif"];
                     else
-                        flagDec = flagDec + checkingName + ",";
+                        err = err + msg + ",";
 
                     #region Check Mablaghe Kharid
 
-                    checkingName = FullMethod.Price(dr["Price"].ToString());
-                    if (checkingName == string.Empty)
+                    msg = FullMethod.Price(dr["Price"].ToString());
+                    if (msg == string.Empty)
                         kd.Price = decimal.Parse(dr["Price"].ToString());
                     else
-                        flagDec = flagDec + checkingName + ",";
+                        err = err + msg + ",";
 
-                    checkingName = FullMethod.Price(dr["MaliatArzeshAfzoodeh"].ToString());
-                    if (checkingName == string.Empty)
+                    msg = FullMethod.Price(dr["MaliatArzeshAfzoodeh"].ToString());
+                    if (msg == string.Empty)
                         kd.MaliatArzeshAfzoodeh = decimal.Parse(dr["MaliatArzeshAfzoodeh"].ToString());
                     else
-                        flagDec = flagDec + checkingName + ",";
+                        err = err + msg + ",";
 
-                    checkingName = FullMethod.Price(dr["AvarezArzeshAfzoodeh"].ToString());
-                    if (checkingName == string.Empty)
+                    msg = FullMethod.Price(dr["AvarezArzeshAfzoodeh"].ToString());
+                    if (msg == string.Empty)
                         kd.AvarezArzeshAfzoodeh = decimal.Parse(dr["AvarezArzeshAfzoodeh"].ToString());
                     else
-                        flagDec = flagDec + checkingName + ",";
+                        err = err + msg + ",";
 
 
                     #region check Kharid_Price_Rules
@@ -530,15 +529,15 @@ namespace CompressData
                     // that row without aborting the loop for the remaining rows.
                     try
                     {
-                        var res = new CompressDataNew.MyClass.KharidPriceRules(SalFasl).SetPrice(dr["Price"].ToString().Trim(),"","").Validate();
+                        var res = new CompressDataNew.MyClass.KharidPriceRules(sal).SetPrice(dr["Price"].ToString().Trim(),"","").Validate();
                         if (!string.IsNullOrEmpty(res))
                         {
-                            flagDec = flagDec + res + ",";
+                            err = err + res + ",";
                         }
                     }
                     catch (Exception ex)
                     {
-                        flagDec += "خطا در فرآیند بررسی مبالغ,";
+                        err += "خطا در فرآیند بررسی مبالغ,";
                     }
                     #endregion
                     #endregion
@@ -551,14 +550,14 @@ namespace CompressData
                     var _ForbidNational = FullMethod.CheckForbiddenNationalCode(dr["ForoushandeNationalCode"].ToString().Trim());
                     if (_ForbidNational != null)
                     {
-                        flagDec += _ForbidNational + ",";
+                        err += _ForbidNational + ",";
                     }
 
                     var _ForbidEconomic = FullMethod.CheckForbiddenEconomic(dr["ForoushandeEconomicNO"].ToString().Trim());
 
                     if (_ForbidEconomic != null)
                     {
-                        flagDec += _ForbidEconomic + ",";
+                        err += _ForbidEconomic + ",";
                     }
                     #endregion
 
@@ -567,18 +566,18 @@ namespace CompressData
 
                     // A row is listed only when it collected at least one fault. DecError keeps
                     // the messages joined with trailing commas, in the order the checks ran.
-                    if (flagDec != string.Empty)
+                    if (err != string.Empty)
                     {
                         KharidDetailError kde = new KharidDetailError()
                         {
-                            DecError = flagDec,
+                            DecError = err,
                             ForoushandeName = dr["ForoushandeLastNameSherkatName"],
                             Radif = dr["Radif"],
                             ForoushandeAddress = dr["ForoushandeAddress"],
                             Price = dr["Price"],
                         };
                         // Global.ListKharidDetailError is cleared only in
-                        // SetDataKLharidDetailToGrid. Calling this method on its own appends to
+                        // SetDataKharidDetailToGrid. Calling this method on its own appends to
                         // the errors left from the previous pass.
                         Global.ListKharidDetailError.Add(kde);
                     }
@@ -649,8 +648,7 @@ namespace CompressData
             Security._AB = 0;
             Security._MMB = 0;
 
-            DataTable kD_all = new DataTable();
-            kD_all = Kharid();
+            DataTable kD_all = Kharid();
             if (kD_all.Rows.Count > 0)
             {
                 Security._Sal = kD_all.Rows[0]["HCYearCode"].ToString();
@@ -686,7 +684,7 @@ namespace CompressData
         /// <summary>
         /// بر اساس داده های موجود در فایل اکسس داده های گرید مربوط به جزئیات خرید مشخص می شود
         /// </summary>
-        private void SetDataKLharidDetailToGrid()
+        private void SetDataKharidDetailToGrid()
         {
             Global.ListKharidDetailError.Clear();
             Global.ListKharidDetail = new List<KharidDetail>();
@@ -694,15 +692,15 @@ namespace CompressData
             dgv.DataSource = null;
 
             _dataAccess = new DataAccess();
-            string str = "";
+            string filter = "";
             // With tpCall 2 only unsent rows are validated. dataKharid2 always holds all rows, so
             // an empty filtered set can be told apart as either no data at all or everything
             // already sent.
             if (tpCall == 2)
-                str = " where IsSent = false ";
+                filter = " where IsSent = false ";
             else
-                str = "";
-            _dataAccess.Createcommand("select * from Kharid_Detail " + str + "");
+                filter = "";
+            _dataAccess.Createcommand("select * from Kharid_Detail " + filter + "");
             dataKharid = _dataAccess.ExecuteDataTable();
             _dataAccess.Createcommand("select * from Kharid_Detail ");
             dataKharid2 = _dataAccess.ExecuteDataTable();
@@ -735,18 +733,14 @@ namespace CompressData
         {
             _dataAccess = new DataAccess();
             _dataAccess.Createcommand("select * from Kharid_Detail");
-            DataTable dt1 = new DataTable();
-            dt1 = _dataAccess.ExecuteDataTable();
-            return dt1.Rows.Count;
+            return _dataAccess.ExecuteDataTable().Rows.Count;
         }
 
         public int Tedad_Sent()
         {
             _dataAccess = new DataAccess();
             _dataAccess.Createcommand("select * from Kharid_Detail Where Issent= true");
-            DataTable dt1 = new DataTable();
-            dt1 = _dataAccess.ExecuteDataTable();
-            return dt1.Rows.Count;
+            return _dataAccess.ExecuteDataTable().Rows.Count;
         }
 
         /// <summary>
@@ -756,8 +750,7 @@ namespace CompressData
         {
             _dataAccess = new DataAccess();
             _dataAccess.Createcommand("select * from Kharid");
-            DataTable dt1 = new DataTable();
-            return dt1 = _dataAccess.ExecuteDataTable();
+            return _dataAccess.ExecuteDataTable();
         }
 
 
