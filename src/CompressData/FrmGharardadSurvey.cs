@@ -264,8 +264,7 @@ this.PerformLayout();
 				short sal = 0;
 				short fasl = 0;
 				bool dorost = false;
-				DataTable dtSalFasl = new DataTable();
-				dtSalFasl = Gharardad();
+				DataTable dtSalFasl = Gharardad();
 				if (dtSalFasl.Rows.Count > 0)
 				{
 					// The year and season come from the first row of the Gharardad table. If
@@ -333,13 +332,13 @@ this.PerformLayout();
 					label2.Text = progressBar1.Value.ToString();
 					// Error messages for this row build up here, each followed by a comma. The row
 					// is reported only if the text is non-empty.
-					string _dorost = string.Empty;
+					string err = string.Empty;
 					GharardadDetail _GharardadDetail = new GharardadDetail();
 					string res=FullMethod.Radif(row["Radif"].ToString());
 					if (res==string.Empty)
 					{
 						_GharardadDetail.Radif = (int)row["Radif"];
-					}else { _dorost =_dorost+res+","; }
+					}else { err =err+res+","; }
 					
 					#region سال 1391
 					
@@ -355,13 +354,13 @@ this.PerformLayout();
 								res = FullMethod.checkCodeMeli(row["TarafGaradadNationalCode"].ToString().Trim(),
 								                               row["HCTarafGaradadTypeCode"].ToString());
 								if (res == string.Empty) _GharardadDetail.TarafGaradadNationalCode = row["TarafGaradadNationalCode"].ToString().Trim();
-								else _dorost = _dorost + res + ",";
+								else err = err + res + ",";
 							}
 							if(tarafTypeCode1 == 2)
 							{
 								if (FullMethod.VerifyPCode(row["TarafGaradadNationalCode"].ToString().Trim()))
 									_GharardadDetail.TarafGaradadNationalCode = row["TarafGaradadNationalCode"].ToString().Trim();
-								else _dorost +=  "شماره اختصاصی شخص خارجی نامعتبر است,";
+								else err +=  "شماره اختصاصی شخص خارجی نامعتبر است,";
 								
 							}
 							
@@ -374,7 +373,7 @@ this.PerformLayout();
 							                                  tarafGaradadType-1,
 							                                 row["TarafGharardadLastNameSherkatName"].ToString());
 							if (res == string.Empty) _GharardadDetail.TarafGaradadEconomicNO = row["TarafGaradadEconomicNO"].ToString().Trim();
-							else _dorost = _dorost + res + ",";
+							else err = err + res + ",";
 						}
 					}
 					
@@ -384,7 +383,7 @@ this.PerformLayout();
 					// gets no trailing comma, unlike the others.
 					if((sal>=1392 || fasl==4) && (row["TarafGaradadNationalCode"].ToString().Trim() == string.Empty
 					   && row["TarafGaradadEconomicNO"].ToString().Trim() == string.Empty))
-						_dorost +=  "کد/شناسه ملی و کد اقتصادی نامعتبر است"; 
+						err +=  "کد/شناسه ملی و کد اقتصادی نامعتبر است"; 
 					else
 					{
 						if(row["TarafGaradadNationalCode"].ToString().Trim() != string.Empty)
@@ -394,7 +393,7 @@ this.PerformLayout();
 							if (tarafTypeCode1 == 2)
 								if (FullMethod.VerifyPCode(row["TarafGaradadNationalCode"].ToString().Trim()))
 									_GharardadDetail.TarafGaradadNationalCode = row["TarafGaradadNationalCode"].ToString().Trim();
-								else _dorost +=  "شماره اختصاصی شخص خارجی نامعتبر است,";
+								else err +=  "شماره اختصاصی شخص خارجی نامعتبر است,";
 							else
 							{
 								if(sal>=1392 || fasl==4)
@@ -402,7 +401,7 @@ this.PerformLayout();
 									res = FullMethod.checkCodeMeli(row["TarafGaradadNationalCode"].ToString().Trim(),
 									                               row["HCTarafGaradadTypeCode"].ToString());
 									if (res == string.Empty) _GharardadDetail.TarafGaradadNationalCode = row["TarafGaradadNationalCode"].ToString().Trim();
-									else _dorost = _dorost + res + ",";
+									else err = err + res + ",";
 								}
 							}
 						}
@@ -415,7 +414,7 @@ this.PerformLayout();
 							res = FullMethod.checkEconomicNo_Khareji(row["TarafGaradadEconomicNO"].ToString().Trim(),
 							                                          tarafTypeCode1 == 2);
 							if (res == string.Empty) _GharardadDetail.TarafGaradadEconomicNO = row["TarafGaradadEconomicNO"].ToString().Trim();
-							else _dorost = _dorost + res + ",";
+							else err = err + res + ",";
 						
 							if(sal>=1392 || fasl==4)
 							{
@@ -424,7 +423,7 @@ this.PerformLayout();
 								                                  tarafGaradadType-1,
 								                                  row["TarafGharardadLastNameSherkatName"].ToString());
 								if (res == string.Empty) _GharardadDetail.TarafGaradadEconomicNO = row["TarafGaradadEconomicNO"].ToString().Trim();
-								else _dorost = _dorost + res + ",";
+								else err = err + res + ",";
 							}
 						}
 					}
@@ -434,21 +433,21 @@ this.PerformLayout();
 					{
 						_GharardadDetail.GharardadNumber = (string)row["GharardadNumber"];
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 
 					res = FullMethod.GharardadSubject(row["GharardadSubject"].ToString());
 					if (res == string.Empty)
 					{
 						_GharardadDetail.GharardadSubject = row["GharardadSubject"].ToString();
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#region BargashtType
 					res = FullMethod.BargashtType(row["BargashtType"].ToString());
 					if (res == string.Empty)
 					{
 						_GharardadDetail.BargashtType = (bool)row["BargashtType"];
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#endregion
 					#region Takhfif
 					res = FullMethod.TakhfifType(row["Takhfif"].ToString());
@@ -456,7 +455,7 @@ this.PerformLayout();
 					{
 						_GharardadDetail.Takhfif = (bool)row["Takhfif"];
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#endregion
 					#region PaymentDescription
 					res = FullMethod.PaymentDescription(row["PaymentDescription"].ToString());
@@ -464,7 +463,7 @@ this.PerformLayout();
 					{
 						_GharardadDetail.PaymentDescription = row["PaymentDescription"].ToString();
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#endregion
 					res = FullMethod.CheckFormatPersianDate(row["GharardadDate"].ToString());
 					if (res == string.Empty)
@@ -474,9 +473,9 @@ this.PerformLayout();
 						// format passes. A malformed date gives one message, not two.
 						res = FullMethod.CheckTarikhBaGozaresh(sal,fasl,_GharardadDetail.GharardadDate,"Fasl");
 						if(res != string.Empty)
-							_dorost = _dorost + res + ",";
+							err = err + res + ",";
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					
 					#region TarafGaradadNationalCode
 					// This check runs for every row, whatever the earlier identity checks
@@ -486,7 +485,7 @@ this.PerformLayout();
 					{
 						_GharardadDetail.TarafGaradadNationalCode = row["TarafGaradadNationalCode"].ToString().Trim();
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#endregion
 					#region PaymentImpurePrice
 					res = FullMethod.Price(row["PaymentImpurePrice"].ToString());
@@ -494,7 +493,7 @@ this.PerformLayout();
 					{
 						_GharardadDetail.PaymentImpurePrice = decimal.Parse(row["PaymentImpurePrice"].ToString());
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#endregion
 					#region TotalPrice
 					res = FullMethod.Price(row["TotalPrice"].ToString());
@@ -502,7 +501,7 @@ this.PerformLayout();
 					{
 						_GharardadDetail.TotalPrice = decimal.Parse(row["TotalPrice"].ToString());
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#endregion
 					#region MaliatArzeshAfzoodeh
 					res = FullMethod.Price(row["MaliatArzeshAfzoodeh"].ToString());
@@ -510,7 +509,7 @@ this.PerformLayout();
 					{
 						_GharardadDetail.MaliatArzeshAfzoodeh = decimal.Parse(row["MaliatArzeshAfzoodeh"].ToString());
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#endregion
 					#region AvarezArzeshAfzoodeh
 					res = FullMethod.Price(row["AvarezArzeshAfzoodeh"].ToString());
@@ -518,7 +517,7 @@ this.PerformLayout();
 					{
 						_GharardadDetail.AvarezArzeshAfzoodeh = decimal.Parse(row["AvarezArzeshAfzoodeh"].ToString());
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#endregion
 					#region HCTarafGaradadTypeCode
 					res = FullMethod.HCTarafGaradadTypeCode(row["HCTarafGaradadTypeCode"].ToString());
@@ -526,14 +525,14 @@ this.PerformLayout();
 					{
 						_GharardadDetail.HCTarafGaradadTypeCode = int.Parse(row["HCTarafGaradadTypeCode"].ToString());
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#endregion
 					#region HCTarafGharardadType1Code
 					res = FullMethod.HCTarafGharardadType1Code(row["HCTarafGharardadType1Code"].ToString());
 					if (res == string.Empty)
 					{
 						_GharardadDetail.HCTarafGharardadType1Code = tarafTypeCode1;
-					}else { _dorost =_dorost+res+"," ; }
+					}else { err =err+res+"," ; }
 					#endregion
 					#region MaliatMaksooreh
 					res = FullMethod.Price(row["MaliatMaksooreh"].ToString());
@@ -541,11 +540,11 @@ this.PerformLayout();
 					{
 						_GharardadDetail.MaliatMaksooreh = decimal.Parse(row["MaliatMaksooreh"].ToString());
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					#endregion
 					#region TarafGaradadNationalCode
 					// The value is stored whenever it is non-blank, regardless of the checks
-					// above. Only the text in _dorost decides whether the row is listed.
+					// above. Only the text in err decides whether the row is listed.
 					if (row["TarafGaradadNationalCode"] != DBNull.Value)
 					{
 						if (!string.IsNullOrEmpty(row["TarafGaradadNationalCode"].ToString().Trim()))
@@ -572,7 +571,7 @@ this.PerformLayout();
 						_GharardadDetail.TarafGaradadPostCode = row["TarafGaradadPostCode"].ToString();
 					}
 					else
-						{ _dorost = _dorost + res + "," ; }
+						{ err = err + res + "," ; }
 					_GharardadDetail.TarafGaradadPerCodeCity = row["TarafGaradadPerCodeCity"].ToString();
 					if(row["TarafGaradadTell"]!= DBNull.Value)
 					{
@@ -581,18 +580,18 @@ this.PerformLayout();
 						{
 							_GharardadDetail.TarafGaradadTell = (string)row["TarafGaradadTell"];
 						}
-						else { _dorost = _dorost + res + ","; }
+						else { err = err + res + ","; }
 					}
 					res = FullMethod.checkAddress(row["TarafGaradadAddress"].ToString());
 					if (res== string.Empty)
 						_GharardadDetail.TarafGaradadAddress = row["TarafGaradadAddress"].ToString();
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					res = FullMethod.checkLastName(row["TarafGharardadLastNameSherkatName"].ToString());
 					if (res== string.Empty)
 					{
 						_GharardadDetail.TarafGharardadLastNameSherkatName = row["TarafGharardadLastNameSherkatName"].ToString();
 					}
-					else { _dorost = _dorost + res + ","; }
+					else { err = err + res + ","; }
 					if (tarafGaradadType==1)
 					{
 						res =FullMethod.checkFirstName(row["TarafGaradadName"].ToString());
@@ -600,7 +599,7 @@ this.PerformLayout();
 						{
 							_GharardadDetail.TarafGaradadName = row["TarafGaradadName"].ToString();
 						}
-						else {_dorost = _dorost+res+"," ; }
+						else {err = err+res+"," ; }
 					}
 					// st records whether the state code passed. The city check, the foreign-city
 					// check and the Hoze lookup all depend on it.
@@ -611,7 +610,7 @@ this.PerformLayout();
 						_GharardadDetail.StateCode =Convert.ToInt16( row["StateCode"]);
 						st = true;
 					}
-					else { _dorost = _dorost + res + ",";st = false; }
+					else { err = err + res + ",";st = false; }
 					bool ct;
 					res =FullMethod.CityCode(row["CityCode"].ToString(),st);
 					if ( res== string.Empty)
@@ -619,7 +618,7 @@ this.PerformLayout();
 						_GharardadDetail.CityCode = (int)row["CityCode"];
 						ct = true;
 					}
-					else { _dorost = _dorost + res + ",";ct = false; }
+					else { err = err + res + ",";ct = false; }
 					
 					#region بررسی شهر خارجی
 					if(ct && st)
@@ -627,7 +626,7 @@ this.PerformLayout();
 						// This runs only when both codes passed, so CityCode is expected to have
 						// at least two characters for Substring(0, 2).
 						res  = FullMethod.ShahrKharji("Gharardad", tarafTypeCode1, false, row["CityCode"].ToString().Substring(0, 2),row["StateCode"].ToString());
-						if (res != string.Empty) _dorost = _dorost + res + ",";
+						if (res != string.Empty) err = err + res + ",";
 					}
 					#endregion
 					
@@ -636,7 +635,7 @@ this.PerformLayout();
 					res = FullMethod.Hoze(row["Radif"].ToString(), st, ct, row["CityCode"].ToString(), row["StateCode"].ToString(), "Gharardad_Detail", "TarafGaradadHozeh");
 					if(res.Contains("اشتباه"))
 					{
-						_dorost = _dorost + res + ",";
+						err = err + res + ",";
 						_GharardadDetail.TarafGaradadHozeh= null;
 					}
 					else{
@@ -653,33 +652,33 @@ this.PerformLayout();
 							.SetNaKhalesPrice(row["PaymentImpurePrice"].ToString().Trim(), "", "")
 							.Validate();
 						if (!string.IsNullOrEmpty(check_price)) {
-							_dorost = _dorost + check_price + ",";
+							err = err + check_price + ",";
 						}
 						
 					} catch (Exception ex) {
-						_dorost += "خطا در فرآیند بررسی مبالغ,";
+						err += "خطا در فرآیند بررسی مبالغ,";
 					}
 					
-					string tmp_check = null;
+					string forbidden = null;
 					// These checks return null when there is no problem, unlike the other checks,
 					// which return an empty string.
-					tmp_check = FullMethod.CheckForbiddenNationalCode(row["TarafGaradadNationalCode"].ToString().Trim());
-					if(tmp_check != null){
-						_dorost = _dorost + tmp_check + ",";
+					forbidden = FullMethod.CheckForbiddenNationalCode(row["TarafGaradadNationalCode"].ToString().Trim());
+					if(forbidden != null){
+						err = err + forbidden + ",";
 					}
-					tmp_check = FullMethod.CheckForbiddenEconomic(row["TarafGaradadEconomicNO"].ToString().Trim());
-					if(tmp_check != null){
-						_dorost = _dorost + tmp_check + ",";
+					forbidden = FullMethod.CheckForbiddenEconomic(row["TarafGaradadEconomicNO"].ToString().Trim());
+					if(forbidden != null){
+						err = err + forbidden + ",";
 					}
 					
 					// Rows that pass every check are not kept. Only failing rows reach the error
 					// list shown in the grid.
-					if (_dorost == string.Empty) continue;
+					if (err == string.Empty) continue;
 					else
 					{
 						GharardadDetailError _GharardadDetailError = new GharardadDetailError()
 						{
-							DecError = _dorost,
+							DecError = err,
 							GharardadSubject = row["GharardadSubject"],
 							TarafGaradadAddress = row["TarafGaradadAddress"],
 							TotalPrice = row["TotalPrice"],
@@ -754,8 +753,7 @@ this.PerformLayout();
 			Security._AAB = 0;
 			Security._AB = 0;
 			Security._MMB = 0;
-			DataTable dtSalFasl = new DataTable();
-			dtSalFasl = Gharardad();
+			DataTable dtSalFasl = Gharardad();
 			if (dtSalFasl.Rows.Count > 0)
 			{
 				Security._Sal=dtSalFasl.Rows[0]["HCYearCode"].ToString();
@@ -785,12 +783,12 @@ this.PerformLayout();
 			dgv.DataSource = null;
 			
 			_dataAccess = new DataAccess();
-			string IsRecive = "";
+			string filter = "";
 			if(this.tpCall==2)
-				IsRecive =" where IsSent = false ";
+				filter =" where IsSent = false ";
 			else
-				IsRecive ="";
-			_dataAccess.Createcommand("select * from Gharardad_Detail "+IsRecive+"");
+				filter ="";
+			_dataAccess.Createcommand("select * from Gharardad_Detail "+filter+"");
 			dataGhararDad = _dataAccess.ExecuteDataTable();
 			
 			// The unfiltered table is read only to tell "no data at all" apart from "everything
@@ -834,24 +832,19 @@ this.PerformLayout();
 		{
 			_dataAccess = new DataAccess();
 			_dataAccess.Createcommand("select * from Gharardad_Detail");
-			DataTable tmpdt = new DataTable();
-			tmpdt = _dataAccess.ExecuteDataTable();
-			return tmpdt.Rows.Count;
+			return _dataAccess.ExecuteDataTable().Rows.Count;
 		}
 		public int Tedad_Sent()
 		{
 			_dataAccess = new DataAccess();
 			_dataAccess.Createcommand("select * from Gharardad_Detail where IsSent = true");
-			DataTable tmpdt = new DataTable();
-			tmpdt = _dataAccess.ExecuteDataTable();
-			return tmpdt.Rows.Count;
+			return _dataAccess.ExecuteDataTable().Rows.Count;
 		}
 		public DataTable Gharardad()
 		{
 			_dataAccess = new DataAccess();
 			_dataAccess.Createcommand("select * from Gharardad");
-			DataTable dt = new DataTable();
-			return dt = _dataAccess.ExecuteDataTable();
+			return _dataAccess.ExecuteDataTable();
 		}
 
 		/// <summary>
