@@ -57,7 +57,6 @@ namespace CompressDataNew.MyClass
                     return "مقدار مبلغ ارزی را وارد نمایید.";
                 }
             }
-            sal = base.Sal;
             // Up to 1395 only the rial item amount must be nonzero; foreign amounts and discounts
             // are not considered.
             if (sal.HasValue && sal.Value <= 1395 && base.Price == 0M)

@@ -62,7 +62,7 @@ namespace CompressDataNew.MyClass
         /// Sal is the Persian year of the entry; the parameterless constructor leaves it null,
         /// which skips every year-dependent rule.
         /// </summary>
-        public PriceRulesValidator(int sal) => this.Sal = new int?(sal);
+        public PriceRulesValidator(int sal) => this.Sal = sal;
 
         /// <summary>
         /// Every setter maps an empty string to zero before conversion; null is not mapped and goes
@@ -70,8 +70,8 @@ namespace CompressDataNew.MyClass
         /// </summary>
         public PriceRulesValidator SetAvarez(string riali, string arzi)
         {
-            this.Avarez = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.AvarezArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
+            this.Avarez = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.AvarezArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
             return this;
         }
 
@@ -81,79 +81,79 @@ namespace CompressDataNew.MyClass
         /// </summary>
         public PriceRulesValidator SetKhalesPrice(string riali, string arzi, string moadel)
         {
-            this.KhalesPrice = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.KhalesPriceArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
-            this.KhalesPriceMoadel = new decimal?(Convert.ToDecimal(moadel == "" ? "0" : moadel));
+            this.KhalesPrice = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.KhalesPriceArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
+            this.KhalesPriceMoadel = Convert.ToDecimal(moadel == "" ? "0" : moadel);
             return this;
         }
 
         public PriceRulesValidator SetMaksoore(string riali, string arzi, string moadel)
         {
-            this.Maksoore = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.MaksooreArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
-            this.MaksooreMoadel = new decimal?(Convert.ToDecimal(moadel == "" ? "0" : moadel));
+            this.Maksoore = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.MaksooreArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
+            this.MaksooreMoadel = Convert.ToDecimal(moadel == "" ? "0" : moadel);
             return this;
         }
 
         public PriceRulesValidator SetMaliat(string riali, string arzi)
         {
-            this.Maliat = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.MaliatArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
+            this.Maliat = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.MaliatArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
             return this;
         }
 
         public PriceRulesValidator SetNaKhalesPrice(string riali, string arzi, string moadel)
         {
-            this.NaKhalesPrice = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.NaKhalesPriceArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
-            this.NaKhalesPriceMoadel = new decimal?(Convert.ToDecimal(moadel == "" ? "0" : moadel));
+            this.NaKhalesPrice = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.NaKhalesPriceArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
+            this.NaKhalesPriceMoadel = Convert.ToDecimal(moadel == "" ? "0" : moadel);
             return this;
         }
 
         public PriceRulesValidator SetPrice(string riali, string arzi, string moadel)
         {
-            this.Price = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.PriceArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
-            this.PriceMoadel = new decimal?(Convert.ToDecimal(moadel == "" ? "0" : moadel));
+            this.Price = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.PriceArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
+            this.PriceMoadel = Convert.ToDecimal(moadel == "" ? "0" : moadel);
             return this;
         }
 
         public PriceRulesValidator SetPriceDafater(string riali, string arzi, string moadel)
         {
-            this.PriceDafater = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.PriceDafaterArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
-            this.PriceDafaterMoadel = new decimal?(Convert.ToDecimal(moadel == "" ? "0" : moadel));
+            this.PriceDafater = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.PriceDafaterArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
+            this.PriceDafaterMoadel = Convert.ToDecimal(moadel == "" ? "0" : moadel);
             return this;
         }
 
         public PriceRulesValidator SetPriceParvane(string riali, string arzi, string moadel)
         {
-            this.PriceParvane = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.PriceParvaneArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
-            this.PriceParvaneMoadel = new decimal?(Convert.ToDecimal(moadel == "" ? "0" : moadel));
+            this.PriceParvane = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.PriceParvaneArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
+            this.PriceParvaneMoadel = Convert.ToDecimal(moadel == "" ? "0" : moadel);
             return this;
         }
 
         public PriceRulesValidator SetSayerAvarez(string riali, string arzi)
         {
-            this.SayerAvarez = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.SayerAvarezArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
+            this.SayerAvarez = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.SayerAvarezArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
             return this;
         }
 
         public PriceRulesValidator SetTakhfif(string riali, string arzi, string moadel)
         {
-            this.Takhfif = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.TakhfifArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
-            this.TakhfifMoadel = new decimal?(Convert.ToDecimal(moadel == "" ? "0" : moadel));
+            this.Takhfif = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.TakhfifArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
+            this.TakhfifMoadel = Convert.ToDecimal(moadel == "" ? "0" : moadel);
             return this;
         }
 
         public PriceRulesValidator SetTotalPrice(string riali, string arzi, string moadel)
         {
-            this.TotalPrice = new decimal?(Convert.ToDecimal(riali == "" ? "0" : riali));
-            this.TotalPriceArzi = new decimal?(Convert.ToDecimal(arzi == "" ? "0" : arzi));
-            this.TotalPriceMoadel = new decimal?(Convert.ToDecimal(moadel == "" ? "0" : moadel));
+            this.TotalPrice = Convert.ToDecimal(riali == "" ? "0" : riali);
+            this.TotalPriceArzi = Convert.ToDecimal(arzi == "" ? "0" : arzi);
+            this.TotalPriceMoadel = Convert.ToDecimal(moadel == "" ? "0" : moadel);
             return this;
         }
 
