@@ -7,7 +7,6 @@ using System.Linq;
 using System.Web;
 using System.Windows.Forms;
 using CompressData.MyClass;
-using DevComponents.DotNetBar;
 using CompressData.Template;
 using SabteAhvalLibrary;
 using CompressDataNew.MyClass;

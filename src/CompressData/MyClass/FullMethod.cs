@@ -8,7 +8,6 @@ using System.Data.OleDb;
 using OfficeOpenXml.Table;
 using OfficeOpenXml;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
 using System.Globalization;
 using SabteAhvalLibrary;
 
