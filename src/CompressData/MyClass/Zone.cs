@@ -11,12 +11,6 @@ namespace CompressData.MyClass
         private string _OstanCode;
         private string _ShahrCode;
 
-        private string dat;
-        private string mah;
-        private string ret;
-        private string roz;
-        private string sal;
-
         /// <summary>
         /// Output is always zero-padded "yyyy/MM/dd" in the Persian calendar, so shamsitomiladi can
         /// read it back by fixed offsets.
@@ -54,15 +48,13 @@ namespace CompressData.MyClass
         /// </summary>
         public string shamsitomiladi(string s)
         {
-            this.dat = s;
-            this.sal = this.dat.Substring(0, 4);
-            this.mah = this.dat.Substring(5, 2);
-            this.roz = this.dat.Substring(8, 2);
+            string sal = s.Substring(0, 4);
+            string mah = s.Substring(5, 2);
+            string roz = s.Substring(8, 2);
             PersianCalendar calendar = new PersianCalendar();
             // The result is the Gregorian DateTime formatted by the current culture at midnight,
             // not a fixed format, so callers parsing it depend on the culture setting.
-            this.ret = calendar.ToDateTime(Convert.ToInt32(this.sal), Convert.ToInt32(this.mah), Convert.ToInt32(this.roz), 0, 0, 0, 0).ToString();
-            return this.ret.ToString();
+            return calendar.ToDateTime(Convert.ToInt32(sal), Convert.ToInt32(mah), Convert.ToInt32(roz), 0, 0, 0, 0).ToString();
         }
 
         public string OstanCode
