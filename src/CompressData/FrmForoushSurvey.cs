@@ -155,7 +155,7 @@ namespace CompressData
                         }
                         #endregion
                         #region Magics
-                        savedRow.IsHagholAmalKari = row["IsHagholAmalKari"].ToString().ToLower() == "true" ? true : false;
+                        savedRow.IsHagholAmalKari = row["IsHagholAmalKari"].ToString().ToLower() == "true";
                         #endregion
 
                         // A row takes this branch when the Sarjam flag is set or
